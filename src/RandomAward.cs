@@ -1,0 +1,5 @@
+public class RandomAward
+{
+    public E_AwardType awardType;
+    public int Number;
+}
