@@ -33,11 +33,11 @@ public class BeeHome : MonoBehaviour
     void Start()
     {
         LevelManager.me.OnPause += new Action(Pause);
-        LevelManager.me.OnPause += new Action(Resume);
+        LevelManager.me.OnResume += new Action(Resume);
     }
     void OnDestroy()
     {
-        LevelManager.me.OnResume -= new Action(Pause);
+        LevelManager.me.OnPause -= new Action(Pause);
         LevelManager.me.OnResume -= new Action(Resume);
     }
     void Pause()

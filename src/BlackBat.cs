@@ -37,7 +37,7 @@ public class BlackBat : MonoBehaviour
         enemy.CloseHit();
         lastPrepareMoveTime = Time.time;
         LevelManager.me.OnPause += new Action(Pause);
-        LevelManager.me.OnPause += new Action(Resume);
+        LevelManager.me.OnResume += new Action(Resume);
         // Prepare and attack times are clamped to minimums of 0.5 s and 0.45 s.
         if (PrepareTime < 0.5f)
             PrepareTime = 0.5f;
@@ -47,7 +47,7 @@ public class BlackBat : MonoBehaviour
     void OnDestroy()
     {
         CancelInvoke();
-        LevelManager.me.OnResume -= new Action(Pause);
+        LevelManager.me.OnPause -= new Action(Pause);
         LevelManager.me.OnResume -= new Action(Resume);
     }
     void Pause()

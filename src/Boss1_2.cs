@@ -30,7 +30,7 @@ public class Boss1_2 : MonoBehaviour
     public void Start()
     {
         LevelManager.me.OnPause += new Action(Pause);
-        LevelManager.me.OnPause += new Action(Resume);
+        LevelManager.me.OnResume += new Action(Resume);
     }
     void Pause()
     {
@@ -42,6 +42,8 @@ public class Boss1_2 : MonoBehaviour
     void OnDestroy()
     {
         CancelInvoke();
+        LevelManager.me.OnPause -= new Action(Pause);
+        LevelManager.me.OnResume -= new Action(Resume);
     }
     public void MoveToCenter()
     {

@@ -28,12 +28,12 @@ public class Boss1_3 : MonoBehaviour
     public void Start()
     {
         LevelManager.me.OnPause += new Action(Pause);
-        LevelManager.me.OnPause += new Action(Resume);
+        LevelManager.me.OnResume += new Action(Resume);
     }
     void OnDestroy()
     {
         CancelInvoke();
-        LevelManager.me.OnResume -= new Action(Pause);
+        LevelManager.me.OnPause -= new Action(Pause);
         LevelManager.me.OnResume -= new Action(Resume);
     }
     void Pause()

@@ -19,7 +19,7 @@ public class BounceBullet : PlayerBullet {
 		HitCtrl = GetComponent<HitCtrl>();
 	}
 
-	public void WallBomb(Collision2D collision){
+	public override void WallBomb(Collider2D collision){
 		// The damage fix grows with every bounce and is capped at 2.
 		HitCtrl.BulletDamageFix += Datapool.me.SkillFix_BounceBulletDamage;
 		if (this.HitCtrl.BulletDamageFix > 2) {
@@ -46,8 +46,8 @@ public class BounceBullet : PlayerBullet {
 			Startup.me.playSound(24);
 			lastPlaySound = Time.time;
 		}
-		float x = collision.contacts[0].normal.x;
-		float y = collision.contacts[0].normal.y;
+		float x = WallNormal(collision).x;
+		float y = WallNormal(collision).y;
 		// The new direction is the contact normal, left unnormalized. A zero component is replaced
 		// with a random value in -1..1, so the bullet never leaves exactly along the axis.
 		if (x == 0) {

@@ -19,7 +19,7 @@ public class BounceBulletBig : PlayerBullet {
         bullet = GetComponent<Bullet>();
         HitCtrl = GetComponent<HitCtrl>();
     }
-    public void WallBomb(Collision2D collision)
+    public override void WallBomb(Collider2D collision)
     {
         // Each wall hit raises the damage bonus by the skill amount, capped at 2 so repeated
         // bounces stop adding damage.
@@ -58,8 +58,8 @@ public class BounceBulletBig : PlayerBullet {
 
         // A zero normal component would leave the bullet moving straight along the wall, so a
         // random value between -1 and 1 replaces it.
-        var x = collision.contacts[0].normal.x;
-        var y = collision.contacts[0].normal.y;
+        var x = WallNormal(collision).x;
+        var y = WallNormal(collision).y;
         if (x == 0)
         {
             x = GUtil.Range(-1f,1f);

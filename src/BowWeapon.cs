@@ -67,7 +67,7 @@ public class BowWeapon : Weapon
             tempBullet.transform.localScale = xx;
             if (BulletName != BakBulletName)
             {
-                BulletName = BulletName;
+                BakBulletName = BulletName;
             }
             // The next-shot damage bonus is cleared after the first bullet, so only that bullet
             // gets it.

@@ -29,7 +29,7 @@ public class ChainBullet : PlayerBullet
     {
         bullet = GetComponent<Bullet>();
     }
-    void Start()
+    public override void Start()
     {
         Singleton<TunerEventMgr>.me.addEventCallBack(TunerEvent.EVENT_ENEMYDIE, EventCallBack, true);
     }

@@ -1,5 +1,4 @@
 using UnityEngine;
-using TunerEvent;
 
 /// <summary>
 /// Magazine for ordinary guns; the count lives in Datapool, and reloading is timed, starting once
@@ -41,6 +40,8 @@ public class CommonFireRold : MonoBehaviour {
     {
         TunerEventMgr.me.removeEventListener(EventID.PlayerJump, OnPlayerJump);
         weapon.OnFire -= OnFire;
+        LevelManager.me.OnPause -= Pause;
+        LevelManager.me.OnResume -= Resume;
     }
 
     void Pause() { }
@@ -53,8 +54,7 @@ public class CommonFireRold : MonoBehaviour {
     void Start()
 	{
         LevelManager.me.OnPause += Pause;
-        // Both handlers are attached to OnPause.
-        LevelManager.me.OnPause += Resume;
+        LevelManager.me.OnResume += Resume;
         ReFrush();
         Startup.me.HeadPop.SetBulletNumber(CurrentNumber, MaxNumber);
         TunerEventMgr.me.addEventCallBack(EventID.PlayerJump, OnPlayerJump, true);

@@ -34,7 +34,7 @@ public class ComposeStone : MonoBehaviour {
     public RectTransform NextDetailPagePos;
 
     PackageItemData StoneInfo;//当前选中的宝石信息
-    Stone StoneData;//当前选中的宝石数据
+    EasyExcelGenerated.Stone StoneData;//当前选中的宝石数据
     // Use this for initialization
     void Start() {
 
@@ -96,7 +96,7 @@ public class ComposeStone : MonoBehaviour {
     }
 
     public void SetDetailPos(int stoneId, RectTransform pos) {
-        Stone data = StaticDataHelper.me.GetStoreData(stoneId);
+        EasyExcelGenerated.Stone data = StaticDataHelper.me.GetStoreData(stoneId);
         PackageItemData tdata = new PackageItemData();
         tdata.store = data;
         tdata.AttrType1 = data.AttributeType;

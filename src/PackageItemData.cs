@@ -208,7 +208,7 @@ public class PackageItemData {
 	/// <summary>
 	/// Plain fields held on this object only, not persisted through Datapool.
 	/// </summary>
-	public Stone store;
+	public EasyExcelGenerated.Stone store;
 	public Part part;
 	public equipment equipment;
 }

@@ -80,7 +80,7 @@ public class Player : MonoBehaviour
     void Start()
     {
         LevelManager.me.OnPause += Pause;
-        LevelManager.me.OnPause += Resume;
+        LevelManager.me.OnResume += Resume;
     }
 
     //被跳上去时
@@ -124,7 +124,7 @@ public class Player : MonoBehaviour
     }
     public void OnPoolDestroy()
     {
-        LevelManager.me.OnResume -= Pause;
+        LevelManager.me.OnPause -= Pause;
         LevelManager.me.OnResume -= Resume;
     }
     /// <summary>
@@ -753,7 +753,7 @@ public class Player : MonoBehaviour
     }
     public void ShowDieDialog()
     {
-        Startup.me.UI_FailClearup.ShowClearUpPage();
+        Startup.me.UI_FailClearup.ShowClearUpPage(0, 0);
     }
     #region 飘
     Vector2 tempV;

@@ -3,7 +3,6 @@ using UnityEngine.UI;
 using EasyExcelGenerated;
 using DG.Tweening;
 using CodeStage.AntiCheat.ObscuredTypes;
-using Language.Lang;
 /// <summary>
 /// List cell for one weapon. It shows rarity, level, stars, the equipped mark and the upgrade, star
 /// and compose hints.

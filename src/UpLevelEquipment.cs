@@ -10,8 +10,8 @@ using EasyExcelGenerated;
 public class UpLevelEquipment : MonoBehaviour
 {
     public int id;
-    public EasyExcelGenerated.GunLevelInfo leveldata;
-    public EasyExcelGenerated.GunLevelInfo nextleveldata;
+    public GunLevelInfo leveldata;
+    public GunLevelInfo nextleveldata;
     public EasyExcelGenerated.gun gun;
 
     public Image GunImg;

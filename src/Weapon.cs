@@ -89,7 +89,7 @@ public class Weapon : MonoBehaviour
         Datapool.me.SkillFix_NextDamageFix = 0;
         if (BulletName != BakBulletName)
         {
-            BulletName = BulletName;
+            BakBulletName = BulletName;
         }
 
         TunerEventMgr.me.DispatchEvent(TunerEvent.onAfterFire, this);

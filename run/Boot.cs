@@ -1,0 +1,69 @@
+// The scene builders and the start settings. In the engine these were the scene files; here each scene is
+// one short list of the components that the scene held (design.md, "The start").
+using System;
+using System.Collections.Generic;
+using UnityEngine;
+using UnityEngine.SceneManagement;
+using StandIn;
+
+public static class Boot
+{
+    /// <summary>The time server's host that TimeCompare names, pointed at this machine.</summary>
+    public const string TimeHost = "www.hko.gov.hk";
+    public const int TimePort = 5123;
+
+    /// <summary>The first scene: Startup and the components that its code reaches through their static me.</summary>
+    public static readonly Type[] FirstScene =
+    {
+        typeof(Startup), typeof(Datapool), typeof(PlayerDataInfo), typeof(TimeCompare), typeof(ConversationController),
+        typeof(ConversationMask), typeof(UPLTV), typeof(ShakeScreen), typeof(CameraCtrl), typeof(TimerManager),
+        typeof(SoundManager), typeof(ZuoBiQi), typeof(CompensateUI),
+    };
+
+    /// <summary>The "game" scene.</summary>
+    public static readonly Type[] GameScene =
+    {
+        typeof(LevelManager), typeof(MainPageBuildingClick), typeof(MainViewMove), typeof(MainPageScroll),
+    };
+
+
+    /// <summary>Resets the engine with saves in that folder, registers the scenes and loads the first one.</summary>
+    public static void Start(string saves, bool runTimeServer)
+    {
+        Directory(saves);
+        Engine.Reset(saves);
+        WWW.HostOverrides[TimeHost] = "127.0.0.1:" + TimePort;
+        if (runTimeServer && !TimeServer.IsRunning) TimeServer.Start(TimePort);
+        Engine.RegisterScene("start", () => Build("Startup", FirstScene));
+        Engine.RegisterScene("game", () => Build("Game", GameScene));
+        typeof(Startup).ToString();
+        SceneManager.LoadScene("start");
+        Engine.Step();
+    }
+
+    public static void Stop()
+    {
+        TimeServer.Stop();
+    }
+
+    static void Directory(string path)
+    {
+        System.IO.Directory.CreateDirectory(path);
+    }
+
+    /// <summary>One root holding each component on a child of its own; woken together once all are in place.</summary>
+    static void Build(string rootName, Type[] types)
+    {
+        var root = new GameObject(rootName);
+        root.SetActive(false);
+        var first = true;
+        foreach (var type in types)
+        {
+            if (first) { root.AddComponent(type); first = false; continue; }
+            var go = new GameObject(type.Name);
+            go.transform.SetParent(root.transform, false);
+            go.AddComponent(type);
+        }
+        root.SetActive(true);
+    }
+}
