@@ -32,6 +32,8 @@ public static class Boot
     {
         Directory(saves);
         Engine.Reset(saves);
+        Read("inactive-placeholders.txt", Engine.InactivePlaceholders);
+        Read("no-placeholders.txt", Engine.NoPlaceholders);
         WWW.HostOverrides[TimeHost] = "127.0.0.1:" + TimePort;
         if (runTimeServer && !TimeServer.IsRunning) TimeServer.Start(TimePort);
         Engine.RegisterScene("start", () => Build("Startup", FirstScene));
@@ -44,6 +46,13 @@ public static class Boot
     public static void Stop()
     {
         TimeServer.Stop();
+    }
+
+    /// <summary>A list of field names, one a line, beside the program.</summary>
+    static void Read(string file, HashSet<string> into)
+    {
+        foreach (var line in System.IO.File.ReadAllLines(System.IO.Path.Combine(AppContext.BaseDirectory, file)))
+            if (!line.StartsWith("#")) into.Add(line);
     }
 
     static void Directory(string path)

@@ -43,14 +43,6 @@ public class StaticDataHelper
 		AddGunLevels(6, data.GetList(typeof(gunlevel6)));
 	}
 
-	/// <summary>
-	/// The loaded sheets, for lookups that have no getter here.
-	/// </summary>
-	public EEDataManager Data
-	{
-		get { return data; }
-	}
-
 	public Part GetPartData(int id) { return data.Get<Part>(id); }
 
 	/// <summary>

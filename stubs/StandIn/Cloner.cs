@@ -44,6 +44,9 @@ namespace StandIn
             else if (parent != null && worldPositionStays) { t.position = source.tf.position; t.rotation = source.tf.rotation; }
             root.isAsset = false;
             if (root.activeInHierarchy) Lifecycle.Activate(root);
+            // The inactive parts have their data too, as a prefab's inactive objects do before they wake.
+            foreach (KeyValuePair<Component, Component> p in pairs)
+                if (!p.Value.awoken && !p.Value.destroyed) Placeholders.Fill(p.Value);
             return original is GameObject ? root : map[original];
         }
 

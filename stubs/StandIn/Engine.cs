@@ -33,7 +33,7 @@ namespace StandIn
         /// <summary>Serialized fields left empty (no placeholder), by "Type.field" or "field".</summary>
         public static readonly HashSet<string> NoPlaceholders = new HashSet<string>();
         /// <summary>Placeholders of placeholders are made down to this depth; deeper components get none.</summary>
-        public static int PlaceholderDepth = 2;
+        public static int PlaceholderDepth = 4;
         /// <summary>Set by Application.Quit; Run stops.</summary>
         public static bool QuitRequested;
 
@@ -183,7 +183,7 @@ namespace StandIn
         {
             while (e is TargetInvocationException && e.InnerException != null) e = e.InnerException;
             string stack = string.Join("\n", (e.StackTrace ?? "").Split('\n').Select(l => l.TrimEnd('\r'))
-                .Where(l => !l.TrimStart().StartsWith("at System.Reflection.", StringComparison.Ordinal)));
+                .Where(l => !l.TrimStart().StartsWith("at System.Reflection.", StringComparison.Ordinal) && !l.Contains("at InvokeStub_")));
             Log(e.GetType().FullName + ": " + e.Message + "\n" + stack);
         }
 

@@ -72,13 +72,42 @@ namespace StandIn
                 c.enabledCalled = true;
                 Call(c, m.OnEnable);
             }
-            if (placeholders != null)
-                foreach (GameObject p in placeholders)
+            if (placeholders == null || placeholders.Count == 0) return;
+            deferred.AddRange(placeholders);
+            if (activating == 0) ActivatePlaceholders();
+        }
+
+        // Placeholders wake after the pass that woke their holder, so the scene's own components all wake first.
+        static readonly List<GameObject> deferred = new List<GameObject>();
+        static int activating;
+
+        static bool draining;
+
+        static void ActivatePlaceholders()
+        {
+            if (draining) return;
+            draining = true;
+            try
+            {
+                for (int i = 0; i < deferred.Count; i++)
+                {
+                    GameObject p = deferred[i];
                     if (p.placeholderPending) { p.placeholderPending = false; p.SetActive(true); }
+                }
+            }
+            finally { deferred.Clear(); draining = false; }
         }
 
         /// <summary>The object became active in the hierarchy: wake its components and its active children's.</summary>
         internal static void Activate(GameObject go)
+        {
+            activating++;
+            try { ActivateTree(go); }
+            finally { activating--; }
+            if (activating == 0) ActivatePlaceholders();
+        }
+
+        static void ActivateTree(GameObject go)
         {
             foreach (Component c in go.components.ToArray())
             {
@@ -88,7 +117,7 @@ namespace StandIn
             foreach (Transform child in go.tf.children.ToArray())
             {
                 if (!go.activeInHierarchy) return;
-                if (!child.destroyed && child.go.selfActive) Activate(child.go);
+                if (!child.destroyed && child.go.selfActive) ActivateTree(child.go);
             }
         }
 
@@ -160,6 +189,9 @@ namespace StandIn
             toStart.Clear();
             invokes.Clear();
             destroys.Clear();
+            deferred.Clear();
+            activating = 0;
+            draining = false;
         }
 
         // ---- Invoke ----

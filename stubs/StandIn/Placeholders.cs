@@ -13,7 +13,8 @@ namespace StandIn
 {
     internal static class Placeholders
     {
-        /// <summary>Fills the component's empty serialized fields; the placeholder objects wake after the holder's Awake.</summary>
+        /// <summary>Fills the component's empty serialized fields; gives the placeholder objects that are to be activated
+        /// after the holder's Awake.</summary>
         internal static List<GameObject> Fill(Component c)
         {
             var made = new List<GameObject>();
@@ -27,24 +28,32 @@ namespace StandIn
                 if (!typeof(Object).IsAssignableFrom(et ?? ft)) continue;
                 if (Named(Engine.NoPlaceholders, c, f)) continue;
                 object value = f.GetValue(c);
+                // A scene object whose own values the code reads is described in Resources/scene/<Type>.<field>
+                // (a folder of descriptions, one an element, for an array or list).
+                string scene = "scene/" + type.Name + "." + f.Name;
                 try
                 {
                     if (et == null)
                     {
-                        if (value == null) f.SetValue(c, Make(ft, f.Name, c, f, made, true));
+                        if (value == null) f.SetValue(c, Described(Resources.Description(scene), ft, f.Name, c, f, made) ?? Make(ft, f.Name, c, f, made, true));
+                    }
+                    else if (value == null || (ft.IsArray && ((Array)value).Length == 0 && Resources.LoadAll<GameObject>(scene).Length > 0))
+                    {
+                        GameObject[] described = Resources.LoadAll<GameObject>(scene);
+                        int n = described.Length > 0 ? described.Length : Length(c, f);
+                        IList items = ft.IsArray ? Array.CreateInstance(et, n) : (IList)Activator.CreateInstance(ft);
+                        for (int i = 0; i < n; i++)
+                        {
+                            Object item = i < described.Length ? Described(described[i], et, f.Name + i, c, f, made) : Make(et, f.Name + i, c, f, made, false);
+                            if (ft.IsArray) items[i] = item; else items.Add(item);
+                        }
+                        f.SetValue(c, items);
                     }
                     else if (ft.IsArray)
                     {
-                        var array = (Array)value ?? Array.CreateInstance(et, Length(c, f));
+                        var array = (Array)value;
                         for (int i = 0; i < array.Length; i++)
                             if (array.GetValue(i) == null) array.SetValue(Make(et, f.Name + i, c, f, made, false), i);
-                        if (value == null) f.SetValue(c, array);
-                    }
-                    else if (value == null)
-                    {
-                        var list = (IList)Activator.CreateInstance(ft);
-                        for (int i = 0, n = Length(c, f); i < n; i++) list.Add(Make(et, f.Name + i, c, f, made, false));
-                        f.SetValue(c, list);
                     }
                 }
                 catch (Exception e) { Engine.Log("Warning: no placeholder for " + type.Name + "." + f.Name + ": " + e.Message); }
@@ -78,7 +87,11 @@ namespace StandIn
                 }
                 if (t.IsAbstract || t == typeof(Component)) return null;
                 GameObject go = Child(name, holder, f, made);
-                return typeof(Transform).IsAssignableFrom(t) ? go.transform : go.AddComponent(t);
+                if (typeof(Transform).IsAssignableFrom(t)) return go.transform;
+                Component added = go.AddComponent(t);
+                // Its own fields are filled now, as a scene's inactive objects have their data before they wake.
+                if (added != null) Fill(added);
+                return added;
             }
             if (t.IsAbstract || t == typeof(Object)) return null;
             Object asset = typeof(ScriptableObject).IsAssignableFrom(t) ? ScriptableObject.CreateInstance(t) : (Object)Activator.CreateInstance(t, true);
@@ -86,16 +99,33 @@ namespace StandIn
             return asset;
         }
 
-        /// <summary>A blank child of the holder, made inactive; it is activated after the holder's Awake unless named in InactivePlaceholders.</summary>
+        /// <summary>A blank child of the holder, active unless named in InactivePlaceholders. Under an active holder it
+        /// starts inactive and is activated after the holder's Awake (unless the code sets its state first).</summary>
         static GameObject Child(string name, Component holder, FieldInfo f, List<GameObject> made)
         {
             var go = new GameObject(name) { placeholderDepth = holder.go.placeholderDepth + 1 };
-            go.selfActive = false;
+            bool active = !Named(Engine.InactivePlaceholders, holder, f);
+            bool later = active && holder.go.activeInHierarchy;
+            go.selfActive = active && !later;
             go.tf.parentT = holder.go.tf;
             holder.go.tf.children.Add(go.tf);
             go.layer = holder.go.layer;
-            if (!Named(Engine.InactivePlaceholders, holder, f)) { go.placeholderPending = true; made.Add(go); }
+            if (later) { go.placeholderPending = true; made.Add(go); }
             return go;
+        }
+
+        /// <summary>A copy of a described scene object as the field's placeholder (null without a description).</summary>
+        static Object Described(GameObject description, Type t, string name, Component holder, FieldInfo f, List<GameObject> made)
+        {
+            if (description == null) return null;
+            bool active = description.selfActive;
+            description.selfActive = false;
+            var go = (GameObject)Object.Instantiate(description, holder.transform);
+            description.selfActive = active;
+            go.name = name;
+            if (active && !Named(Engine.InactivePlaceholders, holder, f)) { go.placeholderPending = true; made.Add(go); }
+            if (t == typeof(GameObject)) return go;
+            return go.GetComponent(t) ?? go.AddComponent(t);
         }
 
         /// <summary>The scene's instance of a type that keeps itself in a static field "me", if one is in the scene.</summary>

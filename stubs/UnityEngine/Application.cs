@@ -36,10 +36,7 @@ namespace UnityEngine
         public static float unscaledDeltaTime { get { return Engine.unscaledDeltaTime; } }
         /// <summary>Game-time based and unscaled: frames times 1/60 s.</summary>
         public static float realtimeSinceStartup { get { return (float)Engine.unscaledTime; } }
-        public static float timeSinceLevelLoad { get { return (float)Engine.time; } }
         public static int frameCount { get { return Engine.frameCount; } }
-        public static float fixedTime { get { return (float)Engine.time; } }
-        public static float smoothDeltaTime { get { return Engine.deltaTime; } }
 
         public static float timeScale
         {

@@ -100,6 +100,9 @@ namespace UnityEngine
         public Component GetComponent(Type type)
         {
             foreach (Component c in components) if (!c.destroyed && type.IsInstanceOfType(c)) return c;
+            // A blank placeholder stands for a scene object whose engine components are unknown: it has the one asked for.
+            if (placeholderDepth > 0 && !destroyed && StandIn.Serialization.IsEngineType(type) && !type.IsAbstract && typeof(Component).IsAssignableFrom(type))
+                return AddComponent(type);
             return null;
         }
 

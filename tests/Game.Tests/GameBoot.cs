@@ -1,0 +1,41 @@
+using System;
+using System.IO;
+using StandIn;
+
+/// <summary>
+/// Boots the game as the start program does (run/Boot), with a fresh save folder, and drives it with the
+/// start program's typed commands. A job's test derives from this.
+/// </summary>
+public abstract class GameBoot : IDisposable
+{
+    protected readonly string Saves = Path.Combine(Path.GetTempPath(), "game-" + Guid.NewGuid().ToString("N"));
+    protected readonly Commands Commands = new Commands();
+
+    /// <summary>Starts the game on the save folder and runs the first two seconds (the "game" scene loads).</summary>
+    protected void Start()
+    {
+        Boot.Start(Saves, true);
+        Engine.Run(2);
+    }
+
+    /// <summary>Starts the game and enters it as a player does (Startup.EnterGame), past the first-start setup.</summary>
+    protected void StartAndEnter()
+    {
+        Start();
+        Do("click Startup.EnterGame", "wait 5");
+    }
+
+    /// <summary>Runs typed commands, as the start program reads them.</summary>
+    protected void Do(params string[] lines)
+    {
+        foreach (var line in lines) Commands.Execute(line);
+    }
+
+    protected object Get(string path) => Commands.Get(path);
+
+    public void Dispose()
+    {
+        Engine.Reset(Saves);
+        try { Directory.Delete(Saves, true); } catch (IOException) { }
+    }
+}
