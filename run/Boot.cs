@@ -17,13 +17,13 @@ public static class Boot
     {
         typeof(Startup), typeof(Datapool), typeof(PlayerDataInfo), typeof(TimeCompare), typeof(ConversationController),
         typeof(ConversationMask), typeof(UPLTV), typeof(ShakeScreen), typeof(CameraCtrl), typeof(TimerManager),
-        typeof(SoundManager), typeof(ZuoBiQi), typeof(CompensateUI),
+        typeof(SoundManager), typeof(ZuoBiQi),
     };
 
     /// <summary>The "game" scene.</summary>
     public static readonly Type[] GameScene =
     {
-        typeof(LevelManager), typeof(MainPageBuildingClick), typeof(MainViewMove), typeof(MainPageScroll),
+        typeof(LevelManager), typeof(MainPageBuildingClick), typeof(MainPageScroll),
     };
 
 
@@ -35,7 +35,8 @@ public static class Boot
         Read("inactive-placeholders.txt", Engine.InactivePlaceholders);
         Read("no-placeholders.txt", Engine.NoPlaceholders);
         WWW.HostOverrides[TimeHost] = "127.0.0.1:" + TimePort;
-        if (runTimeServer && !TimeServer.IsRunning) TimeServer.Start(TimePort);
+        try { if (runTimeServer && !TimeServer.IsRunning) TimeServer.Start(TimePort); }
+        catch (System.Net.Sockets.SocketException e) { Engine.Log("time server: port " + TimePort + " in use (" + e.Message + "), another one answers there"); }
         Engine.RegisterScene("start", () => Build("Startup", FirstScene));
         Engine.RegisterScene("game", () => Build("Game", GameScene));
         typeof(Startup).ToString();
@@ -69,6 +70,9 @@ public static class Boot
         foreach (var type in types)
         {
             if (first) { root.AddComponent(type); first = false; continue; }
+            // A scene object whose children the code looks up is described in Resources/scene/<Type>.
+            var described = Resources.LoadAll<GameObject>("scene/" + type.Name);
+            if (described.Length > 0) { UnityEngine.Object.Instantiate(described[0], root.transform).name = type.Name; continue; }
             var go = new GameObject(type.Name);
             go.transform.SetParent(root.transform, false);
             go.AddComponent(type);

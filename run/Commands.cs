@@ -25,7 +25,7 @@ public class Commands
                 case "quit": return false;
                 case "wait": Engine.Run(float.Parse(words[1], CultureInfo.InvariantCulture)); break;
                 case "key": Engine.Key((KeyCode)Enum.Parse(typeof(KeyCode), words[1], true)); Engine.Step(); break;
-                case "tap": Engine.Tap(float.Parse(words[1], CultureInfo.InvariantCulture), float.Parse(words[2], CultureInfo.InvariantCulture)); Engine.Step(); break;
+                case "tap": Engine.Tap(float.Parse(words[1], CultureInfo.InvariantCulture), float.Parse(words[2], CultureInfo.InvariantCulture)); Engine.Step(); Engine.Step(); break;
                 case "click": Click(words[1], words.Skip(2).ToArray()); Engine.Step(); break;
                 case "get": Engine.Log(Show(Get(words[1]))); break;
                 case "texts": Texts(); break;

@@ -1,7 +1,8 @@
 // Stand-in for the engine's UnityEngine.WWW: a real HTTP GET through System.Net.Http.HttpClient, started
 // in the constructor and awaited by a coroutine (yield return www waits while it is not done). A setting,
 // WWW.HostOverrides, sends the requests for a host to another host[:port] (the code keeps its url); a
-// request that takes longer than WWW.TimeoutSeconds ends with an error.
+// request that takes longer than WWW.TimeoutSeconds ends with an error. While a request is pending, a coroutine
+// that waits for it waits up to one frame's real time (1/60 s) per frame, as the engine's frames take real time.
 using System;
 using System.Collections.Generic;
 using System.Net.Http;
@@ -23,6 +24,7 @@ namespace UnityEngine
         readonly string _url;
         readonly CancellationTokenSource cancel = new CancellationTokenSource();
         volatile bool done;
+        readonly ManualResetEventSlim finished = new ManualResetEventSlim();
         byte[] _bytes = new byte[0];
         string _error;
         Dictionary<string, string> headers = new Dictionary<string, string>();
@@ -40,7 +42,7 @@ namespace UnityEngine
         public byte[] bytes => done ? _bytes : new byte[0];
         public string text => done ? Encoding.UTF8.GetString(_bytes) : "";
         public Dictionary<string, string> responseHeaders => done ? headers : new Dictionary<string, string>();
-        public override bool keepWaiting => !done;
+        public override bool keepWaiting => !done && !finished.Wait(TimeSpan.FromSeconds(1 / 60.0));
 
         /// <summary>The url the request really goes to, after HostOverrides.</summary>
         public static string Redirect(string url)
@@ -78,6 +80,7 @@ namespace UnityEngine
             finally
             {
                 done = true;
+                finished.Set();
             }
         }
 

@@ -123,9 +123,12 @@ namespace UnityEngine
         public void GetComponents<T>(List<T> results) { results.Clear(); results.AddRange(Of<T>(components)); }
 
         public T GetComponentInChildren<T>() { return GetComponentInChildren<T>(false); }
-        public T GetComponentInChildren<T>(bool includeInactive) { return Of<T>(ComponentsBelow(includeInactive)).FirstOrDefault(); }
+        public T GetComponentInChildren<T>(bool includeInactive) { return (T)(object)GetComponentInChildren(typeof(T), includeInactive); }
         public Component GetComponentInChildren(Type type) { return GetComponentInChildren(type, false); }
-        public Component GetComponentInChildren(Type type, bool includeInactive) { return ComponentsBelow(includeInactive).FirstOrDefault(type.IsInstanceOfType); }
+        public Component GetComponentInChildren(Type type, bool includeInactive)
+        {
+            return ComponentsBelow(includeInactive).FirstOrDefault(type.IsInstanceOfType) ?? (activeInHierarchy || includeInactive || placeholderDepth > 0 ? GetComponent(type) : null);
+        }
         public T[] GetComponentsInChildren<T>() { return GetComponentsInChildren<T>(false); }
         public T[] GetComponentsInChildren<T>(bool includeInactive) { return Of<T>(ComponentsBelow(includeInactive)).ToArray(); }
         public void GetComponentsInChildren<T>(bool includeInactive, List<T> results) { results.Clear(); results.AddRange(Of<T>(ComponentsBelow(includeInactive))); }
