@@ -13,12 +13,6 @@ public class TunerEventMgr : Singleton<TunerEventMgr>
     private Dictionary<int, List<Action<int, object>>> listeners = new Dictionary<int, List<Action<int, object>>>();
     private List<DelayEvent> delayEvents = new List<DelayEvent>();
 
-    public TunerEventMgr()
-    {
-        // The engine's reset stands for a new start of the game: no listener or queued event is left.
-        StandIn.Engine.Resetting += Clear;
-    }
-
     /// <summary>
     /// With unique set, a callback already registered for this id is not added a second time;
     /// otherwise each call adds one more registration, and the callback runs once per registration.

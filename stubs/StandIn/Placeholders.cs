@@ -123,7 +123,12 @@ namespace StandIn
             var go = (GameObject)Object.Instantiate(description, holder.transform);
             description.selfActive = active;
             go.name = name;
-            if (active && !Named(Engine.InactivePlaceholders, holder, f)) { go.placeholderPending = true; made.Add(go); }
+            // Under an inactive holder (nothing to wake yet) it is simply active, as Child does.
+            if (active && !Named(Engine.InactivePlaceholders, holder, f))
+            {
+                if (holder.go.activeInHierarchy) { go.placeholderPending = true; made.Add(go); }
+                else go.selfActive = true;
+            }
             if (t == typeof(GameObject)) return go;
             return go.GetComponent(t) ?? go.AddComponent(t);
         }

@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Reflection;
 using StandIn;
 
 /// <summary>
@@ -11,9 +12,23 @@ public abstract class GameBoot : IDisposable
     protected readonly string Saves = Path.Combine(Path.GetTempPath(), "game-" + Guid.NewGuid().ToString("N"));
     protected readonly Commands Commands = new Commands();
 
+    /// <summary>
+    /// What a new start of the program gives: the engine reset on that save folder, and the game's
+    /// static singletons (Singleton&lt;T&gt;) made anew, as the tests share one process.
+    /// </summary>
+    public static void NewProcess(string saves)
+    {
+        Engine.Reset(saves);
+        foreach (var type in typeof(Startup).Assembly.GetTypes())
+            for (var t = type.BaseType; t != null; t = t.BaseType)
+                if (t.IsGenericType && t.GetGenericTypeDefinition() == typeof(Singleton<>) && t.GetGenericArguments()[0] == type)
+                    t.GetField("instance", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, Activator.CreateInstance(type, true));
+    }
+
     /// <summary>Starts the game on the save folder and runs the first two seconds (the "game" scene loads).</summary>
     protected void Start()
     {
+        NewProcess(Saves);
         Boot.Start(Saves, true);
         Engine.Run(2);
     }

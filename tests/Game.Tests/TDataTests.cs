@@ -31,7 +31,7 @@ public class TDataTests
             }
 
             StandIn.Engine.ResourcesRoot = resources;
-            StandIn.Engine.Reset(temp);
+            GameBoot.NewProcess(temp);
 
             TDStruct.gun second = GUtil.GetStruct<TDStruct.gun>("gun", 1);
             Assert.Equal(2, second.ID);
@@ -67,7 +67,7 @@ public class TDataTests
         finally
         {
             StandIn.Engine.ResourcesRoot = oldRoot;
-            TDRoot.me.Clear();
+            GameBoot.NewProcess(temp);
             try { Directory.Delete(temp, true); } catch (IOException) { }
         }
     }

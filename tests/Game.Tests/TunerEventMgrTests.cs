@@ -14,7 +14,7 @@ public class TunerEventMgrTests
 
     public TunerEventMgrTests()
     {
-        StandIn.Engine.Reset(Path.Combine(Path.GetTempPath(), "events-" + Guid.NewGuid().ToString("N")));
+        GameBoot.NewProcess(Path.Combine(Path.GetTempPath(), "events-" + Guid.NewGuid().ToString("N")));
     }
 
     Action<int, object> Listener(string name)

@@ -18,12 +18,6 @@ namespace Tuner.Data
 
         readonly Dictionary<string, TDTable> m_Tables = new Dictionary<string, TDTable>();
 
-        public TDRoot()
-        {
-            // The engine's reset stands for a new start of the game: tables are read again.
-            StandIn.Engine.Resetting += Clear;
-        }
-
         /// <summary>
         /// The table of that name, read on first use and kept after. A table with no file throws
         /// FileNotFoundException (and is not kept, so a later call tries again).
@@ -45,14 +39,6 @@ namespace Tuner.Data
             table = new TDTable(name, reader.ReadRows());
             m_Tables[name] = table;
             return table;
-        }
-
-        /// <summary>
-        /// Forgets every loaded table.
-        /// </summary>
-        public void Clear()
-        {
-            m_Tables.Clear();
         }
     }
 }
