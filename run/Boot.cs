@@ -18,6 +18,10 @@ public static class Boot
         typeof(Startup), typeof(Datapool), typeof(PlayerDataInfo), typeof(TimeCompare), typeof(ConversationController),
         typeof(ConversationMask), typeof(UPLTV), typeof(ShakeScreen), typeof(CameraCtrl), typeof(TimerManager),
         typeof(SoundManager), typeof(ZuoBiQi),
+        // Pages and tools that no code creates or opens (their buttons were wired in the scene).
+        typeof(UI_GunHave), typeof(UI_GunDontHave), typeof(UI_GunNew), typeof(UI_Coin2New), typeof(UI_Coin3New),
+        typeof(UI_ClearUp), typeof(UI_Gift), typeof(UI_Exchange), typeof(UI_BtnGroup), typeof(UI_UpdatePanel),
+        typeof(MapUI), typeof(FPS),
     };
 
     /// <summary>The "game" scene.</summary>

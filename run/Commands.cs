@@ -29,6 +29,7 @@ public class Commands
                 case "click": Click(words[1], words.Skip(2).ToArray()); Engine.Step(); break;
                 case "get": Engine.Log(Show(Get(words[1]))); break;
                 case "texts": Texts(); break;
+                case "open": Open(words[1]); Engine.Step(); break;
                 default: Engine.Log("unknown command: " + words[0]); break;
             }
         }
@@ -120,6 +121,15 @@ public class Commands
         if (value is IEnumerable e) return "[" + string.Join(", ", e.Cast<object>().Select(Show)) + "]";
         if (value is UnityEngine.Object o) return o.name + " (" + o.GetType().Name + (o is GameObject g ? g.activeInHierarchy ? ", active" : ", inactive" : o is Component c ? c.gameObject.activeInHierarchy ? ", active" : ", inactive" : "") + ")";
         return System.Convert.ToString(value, CultureInfo.InvariantCulture);
+    }
+
+    /// <summary>Activates the object at a path (an active object's name, then child names, active or not), as a
+    /// button wired to GameObject.SetActive(true) would: the way the scene opened pages that no code opens.</summary>
+    public void Open(string path)
+    {
+        var slash = path.IndexOf('/');
+        var root = GameObject.Find(slash < 0 ? path : path.Substring(0, slash)) ?? throw new ArgumentException("no active object " + path);
+        (slash < 0 ? root.transform : root.transform.Find(path.Substring(slash + 1)) ?? throw new ArgumentException("no object " + path)).gameObject.SetActive(true);
     }
 
     /// <summary>Each active Text with its object path.</summary>

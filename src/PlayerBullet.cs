@@ -1,8 +1,9 @@
 using UnityEngine;
 
 /// <summary>
-/// Base of the player's projectiles: a trigger with an enemy (tag "enemy") calls EnemyBomb and
-/// raises event 5 (the player's projectile hit, which Condition2 listens for); a trigger with a
+/// Base of the player's projectiles: a trigger with an enemy (tag "enemy") sends the enemy "Hit"
+/// with this bullet's collider (Enemy.Hit), calls EnemyBomb and raises event 5 (the player's
+/// projectile hit, which Condition2 listens for); a trigger with a
 /// wall (tag "wall", "top" or "stopland", the sides that also stop the laser) calls WallBomb. The
 /// damage itself is the enemy's side: Enemy.Hit reads the bullet's Bullet and HitCtrl.
 /// </summary>
@@ -96,6 +97,7 @@ public class PlayerBullet : MonoBehaviour
         }
         if (IsEnemy(other))
         {
+            other.SendMessage("Hit", GetComponent<Collider2D>(), SendMessageOptions.DontRequireReceiver);
             EnemyBomb(other);
             Singleton<TunerEventMgr>.me.DispatchEvent(EVENT_PROJECTILE_HIT, other.gameObject);
         }

@@ -241,7 +241,6 @@ public class SectionSelect : MonoBehaviour
     /// </summary>
     public void QuicklyEnterSection(int sectionId, int LevelId)
     {
-        CurrentSectionId = sectionId;
         if (sectionId == StartSectionId)
         {
             if (CurrentPageNum != 1)
@@ -274,6 +273,8 @@ public class SectionSelect : MonoBehaviour
                 Btn_Right();
             }
         }
+        // Set after the arrow steps, which move the section id along with the page.
+        CurrentSectionId = sectionId;
         // LevelIds are assigned here, so the search below needs this run first.
         InitAllLevelItem();
         for (int j = 0; j < AllLevelItem.Count; j++)

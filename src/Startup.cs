@@ -552,6 +552,12 @@ public class Startup : MonoBehaviour
         HeadPop.gameObject.SetActive(true);
 
         Datapool.me.UpdateSelectGunData();
+        // The player's fight values: the selected gun, role, stones and equipment.
+        Player.me.AttrData = Datapool.me.GetPlayerAttribute();
+        Player.me.MaxHp = Player.me.Hp = (int)Player.me.AttrData.Hp;
+        Player.me.MaxShield = Player.me.Shield = Player.me.AttrData.Shield;
+        Player.me.ShieldRecover = Player.me.AttrData.ShieldRecoverTime;
+        Player.me.InitStone();
 
         Player.me.Equip("Weapon/" + Datapool.me.selectGunLevelData.GunPrefab);
 

@@ -110,8 +110,9 @@ public static class StringCache1
     }
 
     /// <summary>
-    /// One row per package type, at the index of its enum value (the rows below the first type stay
-    /// null); each row covers slots 0 to the largest bag (base plus every extra slot bought).
+    /// One row per package type, at the index of its enum value, and row 0 for a PackageItemData made
+    /// without a type (the shop's detail views); each row covers slots 0 to the largest bag (base plus
+    /// every extra slot bought).
     /// </summary>
     static string[][] PackageKeys(string name)
     {
@@ -122,9 +123,9 @@ public static class StringCache1
             maxType = Math.Max(maxType, (int)type);
         }
         string[][] keys = new string[maxType + 1][];
-        foreach (E_PackageType type in Enum.GetValues(typeof(E_PackageType)))
+        for (int type = 0; type <= maxType; type++)
         {
-            keys[(int)type] = Keys(name + "_" + type, slotNumber);
+            keys[type] = Keys(name + "_" + (E_PackageType)type, slotNumber);
         }
         return keys;
     }

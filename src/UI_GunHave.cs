@@ -140,11 +140,11 @@ public class UI_GunHave : MonoBehaviour
             up_Txt.text = "属性";
         }
         NeedNumber.text = leveldata.AddStarPart1Number.ToString();
-        UpdateName.text = gun.Name + " +" + leveldata.ID;
+        UpdateName.text = gun.Name + " +" + gunLevel;
         SetUpdateInfo(gunLevel);
         if (gunLevel<Contant.maxGunLevel)
         {
-            NextLevel.text = gun.Name + " +" + (leveldata.ID + 1);
+            NextLevel.text = gun.Name + " +" + (gunLevel + 1);
             UpdateButton.SetActive(true);
         }
         else
@@ -245,8 +245,9 @@ public class UI_GunHave : MonoBehaviour
 
     public void DoUpGrade()
     {
-        // Upgrades stop once the current row ID reaches 15.
-        if(leveldata.ID>=15)
+        // Upgrades stop at the top level, where Init shows the max-level card.
+        int gunLevel = Datapool.me.GetGunLevel(id);
+        if(gunLevel>=Contant.maxGunLevel)
         {
             Startup.me.ShowMessage("已经达到最高等级！");
             return;
@@ -263,7 +264,7 @@ public class UI_GunHave : MonoBehaviour
         // shows the new row.
         Datapool.me.Coin2 = Datapool.me.Coin2 - leveldata.AddStarPart1Number;
         
-        Datapool.me.SetGunLevel(id, leveldata.ID+1);
+        Datapool.me.SetGunLevel(id, gunLevel+1);
         
         Init();
 

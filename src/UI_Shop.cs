@@ -244,8 +244,7 @@ public class UI_Shop : MonoBehaviour
 	    }
 	    
 	    UPLTV.me.ShowVideo(AdType.ShopBox);
-	    // The handler is attached after ShowVideo and is never detached here, so repeated taps add
-	    // repeated AfterAd subscriptions unless UPLTV clears them.
+	    // The handler is attached after ShowVideo; UPLTV clears it once the reward is given.
 	    UPLTV.me.OnAdEnd += AfterAd;
 	}
 
@@ -1147,11 +1146,8 @@ public class UI_Shop : MonoBehaviour
 
 
 		TDGAMission.OnCompleted("Puchase Item Euquipments Pack");
-		// The coin payout grows with the square of the current coin balance, with a floor of
-		// 30000. With 100 coins it is 100*100*30 = 300000. Past about 8460 coins, int
-		// multiplication overflows and the result can go negative, at which point the floor
-		// applies.
-		int _DiamondsNum = Datapool.me.Coin * Datapool.me.Coin * 30;
+		// The coin payout grows with the square of the highest gun level, with a floor of 30000.
+		int _DiamondsNum = level * level * 30;
 		if (_DiamondsNum < 30000)
 		{
 			_DiamondsNum = 30000;

@@ -266,8 +266,7 @@ public class UI_VictoryClearup : MonoBehaviour
             return;
         }
         UPLTV.me.ShowVideo(AdType.doubleAward);
-        // The handler is added on every click and never removed here, so repeated ads can call
-        // FinishAd more than once.
+        // The handler is added on every click; UPLTV clears it once the reward is given.
         UPLTV.me.OnAdEnd += FinishAd;
     }
 

@@ -47,9 +47,12 @@ public class UPLTV : MonoBehaviour
     }
     void actionForSdkRewardDidGiven(string placeId, string msg)
     {
-        if (OnAdEnd != null)
+        // Each show's handlers get its reward once: they are cleared before they run.
+        System.Action onAdEnd = OnAdEnd;
+        OnAdEnd = null;
+        if (onAdEnd != null)
         {
-            OnAdEnd();
+            onAdEnd();
         }
     }
 

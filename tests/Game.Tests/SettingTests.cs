@@ -1,0 +1,35 @@
+using UnityEngine.UI;
+using Xunit;
+
+/// <summary>Settings: the language switch re-reads every language text and is saved; the sound switch.</summary>
+public class SettingTests : GameBoot
+{
+    [Fact]
+    public void ChangingTheLanguageRewritesTheTextsAndIsSaved()
+    {
+        Start();
+        Do("click Startup.OpenBuchangPage", "click Startup.OpenSettingPage", "wait 1");
+        var claim = Startup.me.BuChangPage.GetComponentInChildren<Text>();
+        Assert.Equal("Claim", claim.text);
+
+        Do("click UI_Setting.ChangeLanguage");
+
+        Assert.Equal("领取", claim.text);
+        Assert.Same(Startup.me.font_zh, claim.font);
+        Assert.Equal("音效：开", Startup.me.UI_Setting.Txt_Sound.text);
+        Start();
+        Assert.Equal(2, Datapool.me.Language);
+    }
+
+    [Fact]
+    public void SoundOffSilencesTheMusicAndOnRestoresIt()
+    {
+        StartAndEnter();
+        Do("click Startup.OpenSettingPage", "wait 1", "click UI_Setting.SoundSetting");
+        Assert.Equal(0, Datapool.me.SoundSwitch);
+        Assert.Equal(0f, SoundManager.Me.bgm1.volume);
+
+        Do("click UI_Setting.SoundSetting");
+        Assert.Equal(1f, SoundManager.Me.bgm1.volume);
+    }
+}
