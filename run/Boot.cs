@@ -16,7 +16,7 @@ public static class Boot
     public static readonly Type[] FirstScene =
     {
         typeof(Startup), typeof(Datapool), typeof(PlayerDataInfo), typeof(TimeCompare), typeof(ConversationController),
-        typeof(ConversationMask), typeof(UPLTV), typeof(ShakeScreen), typeof(CameraCtrl), typeof(TimerManager),
+        typeof(ConversationMask), typeof(UPLTV), typeof(CameraCtrl), typeof(TimerManager),
         typeof(SoundManager), typeof(ZuoBiQi),
         // Pages and tools that no code creates or opens (their buttons were wired in the scene).
         typeof(UI_GunHave), typeof(UI_GunDontHave), typeof(UI_GunNew), typeof(UI_Coin2New), typeof(UI_Coin3New),

@@ -78,7 +78,7 @@ public class EquipmentTests : GameBoot
         Assert.Equal(guid, Datapool.me.GetGunEquipStoreGUID(1, 1));
         Assert.Equal(guid, Jewels.EquippedStone[0].GetComponent<StoneItem>().info.GUID);
 
-        SelectStone(0);
+        SelectStone(1);
         Assert.Equal(2, Jewels.CurrentStone.store.StoneType);
         Assert.True(Jewels.CanNotPutOn.activeSelf);
         Assert.False(Jewels.Btn_Inlay.gameObject.activeSelf);
