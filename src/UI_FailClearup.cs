@@ -50,12 +50,12 @@ public class UI_FailClearup : MonoBehaviour
         // not the inspector default.
         this.DelayShowOtherTime = DelayShowOtherTime;
 
-        // Items are built before the page is shown so DropItemList is filled when StartUICoroutine
-        // checks its count.
+        // Shown first: the drop items read their count texts, which an inactive page hides.
+        // DropItemList is filled long before StartUICoroutine checks its count.
+        gameObject.SetActive(true);
         InitClearupDropList.ShowDropItem();
         SavaTempData();
 
-        gameObject.SetActive(true);
         Invoke("ShowTitle", DelayShowTitleTime);
         TDGAMission.OnFailed(Datapool.me.LevelInfo, "fail");
     }

@@ -131,11 +131,12 @@ public class UI_VictoryClearup : MonoBehaviour
         // Overwrites the inspector value, so the fade delay used by ShowTitleText is whatever the
         // caller passed last.
         this.DelayShowOtherTime = DelayShowOtherTime;
+        // Shown first: the drop items read their count texts, which an inactive page hides.
+        transform.gameObject.SetActive(true);
         InitClearupDropList.ShowDropItem();
         SetExtraItemText();
         SetAdText();
         SavaTempData();
-        transform.gameObject.SetActive(true);
 
         // Invoke takes the method name as a string, so renaming ShowTitle breaks this call
         // silently.

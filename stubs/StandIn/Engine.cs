@@ -128,7 +128,12 @@ namespace StandIn
             Coroutines.Run(true);
             inEndOfFrame = false;
             Lifecycle.RunDestroys();
-            if (pendingScene != null) LoadPendingScene();
+            if (pendingScene != null)
+            {
+                LoadPendingScene();
+                // What the new scene's Awake and sceneLoaded destroy is gone at the end of this frame.
+                Lifecycle.RunDestroys();
+            }
             objects.RemoveAll(g => g.destroyed);
             Lifecycle.Compact();
         }

@@ -153,20 +153,12 @@ namespace StandIn
 
         // ---- frame phases ----
 
-        /// <summary>Whether Destroy is due this frame on the object or a parent (destroyed in Awake): it never starts.</summary>
-        static bool Doomed(GameObject go)
-        {
-            for (Transform t = go.tf; t != null; t = t.parentT)
-                if (destroys.Any(d => ReferenceEquals(d.Key, t.gameObject) && d.Value <= Engine.time + 1e-6)) return true;
-            return false;
-        }
-
         internal static void StartNew()
         {
             foreach (Component c in toStart.ToArray())
             {
                 if (c.destroyed) { toStart.Remove(c); continue; }
-                if (!c.IsEnabled || !c.go.activeInHierarchy || c.started || Doomed(c.go)) continue;
+                if (!c.IsEnabled || !c.go.activeInHierarchy || c.started) continue;
                 c.started = true;
                 toStart.Remove(c);
                 object result = Call(c, Of(c.GetType()).Start);

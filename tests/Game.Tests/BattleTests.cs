@@ -1,0 +1,196 @@
+using System;
+using System.Linq;
+using System.Reflection;
+using StandIn;
+using UnityEngine;
+using Xunit;
+
+/// <summary>A battle entered as a returning player does, and a player's way through its rooms.</summary>
+public abstract class Battle : GameBoot
+{
+    protected void EnterBattle(int level, int gunLevel = 1)
+    {
+        StartAndEnter();
+        Pref3.SetBool("PlayStoryStart", true);
+        Pref3.Flush();
+        StartAndEnter();
+        typeof(GUtil).GetField("random", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, new System.Random(3));
+        Datapool.me.SetGunLevel(1, gunLevel);
+        Do("click Startup.StartGame " + level, "wait 1");
+    }
+
+    /// <summary>Until the room is cleared: each live enemy is put above the player, who fires; drops are walked over.</summary>
+    protected void ClearRoom(Action each = null)
+    {
+        int passed = Datapool.me.TempPassRoom;
+        for (int i = 0; i < 400 && Datapool.me.TempPassRoom == passed; i++)
+        {
+            Vector3 at = Player.me.transform.position;
+            foreach (Enemy enemy in UnityEngine.Object.FindObjectsOfType<Enemy>().Where(e => e.IsAlive))
+                enemy.transform.position = at + new Vector3(0, 4, 0);
+            Player.me.Fire();
+            Engine.Run(0.35f);
+            foreach (Item item in UnityEngine.Object.FindObjectsOfType<Item>())
+                item.transform.position = Player.me.transform.position + new Vector3(0, 0.6f, 0);
+            each?.Invoke();
+        }
+        Engine.Run(2);
+    }
+
+    /// <summary>Through the opened right door into the next room.</summary>
+    protected void WalkThroughDoor()
+    {
+        Player.me.transform.position = LevelManager.me.door_right.transform.position;
+        Engine.Run(2);
+    }
+}
+
+/// <summary>Battle: shots, hits, deaths, drops and pickups, doors, the boss.</summary>
+public class BattleTests : Battle
+{
+    [Fact]
+    public void EnemiesShotInTheFirstRoomDieAndTheirDropsArePicked()
+    {
+        EnterBattle(1);
+        int coin = Datapool.me.Coin;
+        ClearRoom();
+
+        var d = Datapool.me;
+        Assert.Equal(1, LevelManager.me.doneRoom);
+        Assert.True(d.TempKillEnemy >= 3);
+        Assert.Empty(UnityEngine.Object.FindObjectsOfType<Item>());
+        Assert.True(d.LevelDrop_CoinNumber + d.LevelDrop_UpdatePart1Number + d.LevelDrop_UpdatePart2Number + d.LevelDrop_UpdatePart3Number
+            + d.DropPartList.Count + d.DropStonePackageIndexList.Count + d.DropGlassPackageIndexList.Count
+            + d.DropSaveCoverPackageIndexList.Count + d.DropClosingPackageIndexList.Count > 0);
+        Assert.Equal(coin + d.LevelDrop_CoinNumber, d.Coin);
+    }
+
+    [Fact]
+    public void TheOpenedDoorLeadsIntoTheNextRoomWhoseWaveBegins()
+    {
+        EnterBattle(1);
+        ClearRoom();
+        Assert.True(LevelManager.me.door_right.activeSelf);
+
+        WalkThroughDoor();
+
+        Assert.Same(LevelManager.me.RoomList[1], LevelManager.me.currentRoom);
+        Assert.False(LevelManager.me.door_right.activeSelf);
+        Assert.Equal(-4, Player.me.transform.position.x, 1);
+        Assert.True(((Level_Wave)LevelManager.me.currentRoom).WaveEnemyCount > 0);
+    }
+
+    [Fact]
+    public void TheBossChangesPhaseByHpAndItsDeathWinsTheLevel()
+    {
+        EnterBattle(5, 51);
+        ClearRoom();
+        WalkThroughDoor();
+        ClearRoom();
+        WalkThroughDoor();
+        bool second = false, shut = false, third = false;
+        ClearRoom(() =>
+        {
+            Enemy boss = UnityEngine.Object.FindObjectsOfType<Enemy>().FirstOrDefault(e => e.IsBoss);
+            if (boss == null) return;
+            second |= boss.GetComponent<Boss1_2>().enabled && !boss.GetComponent<Boss1_1>().enabled;
+            shut |= second && !boss.IsCanHit;
+            third |= boss.GetComponent<Boss1_3>().enabled && !boss.GetComponent<Boss1_2>().enabled;
+        });
+
+        Assert.True(second && shut && third);
+        Assert.Equal(1, Datapool.me.TempKillBoss);
+        Assert.Equal(5, PlayerDataInfo.me.PassLevelNumber);
+    }
+
+    [Fact]
+    public void AHitTakesThePlayersAttackLessTheEnemysReductionAndACritMultipliesIt()
+    {
+        EnterBattle(1);
+        var enemy = GUtil.InstancePrefab("enemy/1_1/1_1", new Vector3(0, 50, 0)).GetComponent<Enemy>();
+        Engine.Step();
+        var shot = new GameObject("shot");
+        var hit = shot.AddComponent<HitCtrl>();
+        Player.me.AttrData.Attack = 5;
+        Player.me.AttrData.DoubleHitNumber = 2;
+        hit.BulletDamageFix = 0.5f;
+
+        Assert.Equal(2f / 22, enemy.DamageReduction, 4);
+        enemy.Hit(shot.AddComponent<BoxCollider2D>());
+        Assert.Equal(30 - 7.5f * 20 / 22, enemy.Hp, 3);
+        hit.IsDouble = true;
+        enemy.Hit(shot.GetComponent<BoxCollider2D>());
+        Assert.Equal(30 - 22.5f * 20 / 22, enemy.Hp, 3);
+    }
+
+    [Fact]
+    public void TheDropRollTakesTheFirstKindThatWinsAndPacksItsId()
+    {
+        Start();
+        EasyExcelGenerated.level row = StaticDataHelper.me.GetLevelData(1);
+        string[] rates = { "_StoneRate", "_SpecialPartRate", "_CommonPartRate", "_EquipmentRate", "_Element3Rate", "_Element2Rate", "_Element1Rate", "_CoinRate" };
+        var saved = rates.Select(r => Rate(row, r)).ToArray();
+        try
+        {
+            foreach (string r in rates) Rate(row, r, 1);
+            DropInfo stone = Datapool.me.Drop(1, false, 1);
+            Assert.Equal(E_DropType.stone, stone.type);
+            // StoneBase + type ×10^8 + gun ×10^6 + attribute ×10^4 + star ×100 + skill.
+            Assert.Equal(11, stone.dataid / 100000000);
+            Assert.InRange(stone.dataid / 1000000 % 100, 1, 6);
+            Assert.InRange(stone.dataid / 10000 % 100, 4, 11);
+            Assert.Equal(101, stone.dataid % 10000);
+            Datapool.me.MaxDropNumber_stone = 0;
+            Assert.Equal(2001001, Datapool.me.Drop(1, false, 1).dataid);
+            foreach (string r in rates.Take(7)) Rate(row, r, 0);
+            DropInfo coin = Datapool.me.Drop(1, false, 1);
+            Assert.Equal(E_DropType.coin, coin.type);
+            Assert.InRange(coin.number, 5, 15);
+            Rate(row, "_CoinRate", 0);
+            Assert.Equal(E_DropType.none, Datapool.me.Drop(1, false, 1).type);
+        }
+        finally
+        {
+            for (int i = 0; i < rates.Length; i++) Rate(row, rates[i], saved[i]);
+        }
+    }
+
+    static float Rate(object row, string field, float? value = null)
+    {
+        FieldInfo f = row.GetType().GetField(field, BindingFlags.NonPublic | BindingFlags.Instance);
+        if (value != null) f.SetValue(row, value.Value);
+        return (float)f.GetValue(row);
+    }
+
+    [Fact]
+    public void APickedDropLandsInItsOwnCounterOrBag()
+    {
+        StartAndEnter();
+        var d = Datapool.me;
+        EasyExcelGenerated.level row = StaticDataHelper.me.GetLevelData(1);
+        Func<E_DropType, int> pick = type =>
+        {
+            var item = new GameObject("drop").AddComponent<Item>();
+            item.info = d.GetDropInfo(type, row, 1);
+            d.pick(item, true);
+            return item.info.number;
+        };
+        int coin = d.Coin, part1 = d.UpdatePart1;
+
+        int number = pick(E_DropType.coin);
+        pick(E_DropType.updatepart1);
+        pick(E_DropType.specialpart);
+        pick(E_DropType.specialpart);
+        pick(E_DropType.glass);
+        pick(E_DropType.stone);
+
+        Assert.Equal(coin + number, d.Coin);
+        Assert.Equal(number, d.LevelDrop_CoinNumber);
+        Assert.Equal(part1 + 1, d.UpdatePart1);
+        Assert.Equal(1, d.LevelDrop_UpdatePart1Number);
+        Assert.Equal(2, d.DropPartList.Single().number);
+        Assert.Single(d.DropGlassPackageIndexList);
+        Assert.Single(d.DropStonePackageIndexList);
+        Assert.Equal(1, d.TempGetEquiment);
+    }
+}
