@@ -68,12 +68,15 @@ public static class Boot
     /// <summary>One root holding each component on a child of its own; woken together once all are in place.</summary>
     static void Build(string rootName, Type[] types)
     {
-        var root = new GameObject(rootName);
+        // The root too may be described (inactive: "active": false), for its own field values.
+        var rootDescribed = Resources.LoadAll<GameObject>("scene/" + types[0].Name);
+        var root = rootDescribed.Length > 0 ? UnityEngine.Object.Instantiate(rootDescribed[0]) : new GameObject();
+        root.name = rootName;
         root.SetActive(false);
         var first = true;
         foreach (var type in types)
         {
-            if (first) { root.AddComponent(type); first = false; continue; }
+            if (first) { if (root.GetComponent(type) == null) root.AddComponent(type); first = false; continue; }
             // A scene object whose children the code looks up is described in Resources/scene/<Type>.
             var described = Resources.LoadAll<GameObject>("scene/" + type.Name);
             if (described.Length > 0) { UnityEngine.Object.Instantiate(described[0], root.transform).name = type.Name; continue; }

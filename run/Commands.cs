@@ -71,6 +71,7 @@ public class Commands
             var field = FindField(t, name);
             var property = field == null ? t.GetProperty(name, Members) : null;
             if (field == null && property == null) throw new ArgumentException("no member " + name + " on " + t.Name);
+            if (value == null && !(field != null ? field.IsStatic : property.GetMethod.IsStatic)) throw new ArgumentException(parts[i - 1] + " is null (no active instance), so it has no " + name);
             value = field != null ? field.GetValue(value) : property.GetValue(value);
             if (index >= 0) value = ((IList)value)[index];
         }
@@ -115,7 +116,7 @@ public class Commands
 
     static string Show(object value)
     {
-        if (value == null) return "null";
+        if (value == null || (value is UnityEngine.Object destroyed && destroyed == null)) return "null";
         if (value is string s) return s;
         if (value is IDictionary d) return "{" + string.Join(", ", d.Keys.Cast<object>().Select(k => Show(k) + ": " + Show(d[k]))) + "}";
         if (value is IEnumerable e) return "[" + string.Join(", ", e.Cast<object>().Select(Show)) + "]";

@@ -42,8 +42,6 @@ public class Boss1_2 : MonoBehaviour
     void OnDestroy()
     {
         CancelInvoke();
-        LevelManager.me.OnPause -= new Action(Pause);
-        LevelManager.me.OnResume -= new Action(Resume);
     }
     public void MoveToCenter()
     {

@@ -40,8 +40,6 @@ public class CommonFireRold : MonoBehaviour {
     {
         TunerEventMgr.me.removeEventListener(EventID.PlayerJump, OnPlayerJump);
         weapon.OnFire -= OnFire;
-        LevelManager.me.OnPause -= Pause;
-        LevelManager.me.OnResume -= Resume;
     }
 
     void Pause() { }

@@ -157,14 +157,11 @@ public enum AdType
 }
 
 /// <summary>
-/// Kind of pickup that flies to a CollectionTargetPoint; event 10 carries one.
+/// Kind of pickup that flies to a CollectionTargetPoint; event 10 carries one. The code names no
+/// value.
 /// </summary>
 public enum E_CollectionItemType
 {
-    coin,
-    part,
-    stone,
-    equipment,
 }
 
 /// <summary>

@@ -69,28 +69,31 @@ public class Guard : MonoBehaviour
     /// </summary>
     List<Enemy> FindTargets(int count)
     {
-        List<Enemy> found = new List<Enemy>();
-        List<float> distances = new List<float>();
-        GameObject[] enemys = GameObject.FindGameObjectsWithTag("enemy");
-        Vector2 from = new Vector2(transform.position.x, transform.position.y);
-        for (int i = 0; i < enemys.Length; i++)
-        {
-            if (!enemys[i].activeInHierarchy)
-                continue;
-            Enemy enemy = enemys[i].GetComponent<Enemy>();
-            if (enemy == null || !enemy.IsAlive)
-                continue;
-            float distance = Vector2.Distance(from, new Vector2(enemys[i].transform.position.x, enemys[i].transform.position.y));
-            if (distance > Range)
-                continue;
-            int index = 0;
-            while (index < distances.Count && distances[index] <= distance)
-                index++;
-            found.Insert(index, enemy);
-            distances.Insert(index, distance);
-        }
+        List<Enemy> found = LivingEnemies();
+        found.RemoveAll(enemy => Distance(enemy) > Range);
+        found.Sort((a, b) => Distance(a).CompareTo(Distance(b)));
         if (found.Count > count)
             found.RemoveRange(count, found.Count - count);
+        return found;
+    }
+
+    float Distance(Enemy enemy)
+    {
+        return Vector2.Distance(transform.position, enemy.transform.position);
+    }
+
+    /// <summary>
+    /// Every living enemy of the scene (tag "enemy"); Screenbomb hits those on screen.
+    /// </summary>
+    public static List<Enemy> LivingEnemies()
+    {
+        List<Enemy> found = new List<Enemy>();
+        foreach (GameObject go in GameObject.FindGameObjectsWithTag("enemy"))
+        {
+            Enemy enemy = go.GetComponent<Enemy>();
+            if (enemy != null && enemy.IsAlive)
+                found.Add(enemy);
+        }
         return found;
     }
 }

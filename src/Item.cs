@@ -11,20 +11,14 @@ public class Item : MonoBehaviour
     public string ItemName;
 
     /// <summary>
-    /// Hands a drop to Datapool, which stores it and lists it in the level's drops, once; then
-    /// removes it. A pooled item is left for Player.GetItem to return to the pool.
+    /// Hands a drop to Datapool, which stores it and lists it in the level's drops; Player.GetItem
+    /// then removes the item.
     /// </summary>
     public void Pick()
     {
-        if (info != null && info.type != E_DropType.none)
+        if (info != null)
         {
             Datapool.me.pick(this, true);
-            // A second Pick adds nothing.
-            info = null;
-        }
-        if (GetComponent<PoolItem>() == null)
-        {
-            Destroy(gameObject);
         }
     }
 }

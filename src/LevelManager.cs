@@ -77,15 +77,6 @@ public class LevelManager : MonoBehaviour
         me = this;
     }
 
-    void OnDestroy()
-    {
-        // A scene reload during a pause must not leave the clock stopped.
-        if (IsPause)
-        {
-            Time.timeScale = 1;
-        }
-    }
-
     /// <summary>
     /// Builds the rooms of the level row levelId, enters the first one and plays the level's
     /// entry story once.
@@ -99,7 +90,6 @@ public class LevelManager : MonoBehaviour
         LastRoom = null;
         BuildRooms(data);
 
-        startBg.SetActive(false);
         HideMarkers();
         Arrow_up.SetActive(false);
         Arrow_right.SetActive(false);
@@ -113,7 +103,7 @@ public class LevelManager : MonoBehaviour
         InitRoom(currentRoom);
         currentRoom.EnterRoom(E_DoorDirection.up);
 
-        if (data != null && data.StoryEnter != 0)
+        if (data.StoryEnter != 0)
         {
             string key = "Enterlevelstroyshowed" + levelId;
             if (!Pref3.GetBool(key, false))
@@ -125,14 +115,14 @@ public class LevelManager : MonoBehaviour
     }
 
     /// <summary>
-    /// Lays the level's rooms out: RoomNumber rooms (at least one) on the serpentine from (0, 0),
-    /// each linked to the one before and after it. Every room is a battle room whose one wave is
+    /// Lays the level's rooms out: RoomNumber rooms on the serpentine from (0, 0), each linked to
+    /// the one before and after it. Every room is a battle room whose one wave is
     /// drawn from roomenemy/room{RoomIdxStart..RoomIdxEnd}; with BossId > 0 the last room is the
     /// boss room, whose wave is roomenemy/boss{BossId}.
     /// </summary>
     public void BuildRooms(EasyExcelGenerated.level data)
     {
-        int number = data == null ? 1 : Mathf.Max(1, data.RoomNumber);
+        int number = data.RoomNumber;
         battleRoomNumber = 0;
         for (int i = 0; i < number; i++)
         {
@@ -143,7 +133,7 @@ public class LevelManager : MonoBehaviour
             room.bg = null;
             room.y = i / RowLength;
             room.x = room.y % 2 == 0 ? i % RowLength : RowLength - 1 - i % RowLength;
-            bool boss = i == number - 1 && data != null && data.BossId > 0;
+            bool boss = i == number - 1 && data.BossId > 0;
             room.roomType = boss ? E_RoomType.Boss : E_RoomType.enemy;
             if (boss)
             {
@@ -152,11 +142,11 @@ public class LevelManager : MonoBehaviour
                 room.enemyPathStartIdList = new int[] { data.BossId };
                 room.enemyPathEndIdList = new int[] { data.BossId };
             }
-            else if (data != null)
+            else
             {
                 room.enemyPathList = new string[] { EnemyWavePath };
                 room.enemyPathStartIdList = new int[] { data.RoomIdxStart };
-                room.enemyPathEndIdList = new int[] { Mathf.Max(data.RoomIdxStart, data.RoomIdxEnd) };
+                room.enemyPathEndIdList = new int[] { data.RoomIdxEnd };
             }
             if (RoomList.Count > 0)
             {
@@ -202,7 +192,7 @@ public class LevelManager : MonoBehaviour
         next.EnterRoom(direction);
     }
 
-    public static Room Neighbour(Room room, E_DoorDirection direction)
+    static Room Neighbour(Room room, E_DoorDirection direction)
     {
         switch (direction)
         {

@@ -78,16 +78,6 @@ public class PlayerBullet : MonoBehaviour
         return new Vector2(0, Mathf.Sign(offset.y));
     }
 
-    public static bool IsEnemy(Collider2D other)
-    {
-        return other.tag == "enemy";
-    }
-
-    public static bool IsWall(Collider2D other)
-    {
-        return other.tag == "wall" || other.tag == "top" || other.tag == "stopland";
-    }
-
     void OnTriggerEnter2D(Collider2D other)
     {
         // A bullet already returned to the pool this frame hits nothing more.
@@ -95,13 +85,13 @@ public class PlayerBullet : MonoBehaviour
         {
             return;
         }
-        if (IsEnemy(other))
+        if (other.tag == "enemy")
         {
             other.SendMessage("Hit", GetComponent<Collider2D>(), SendMessageOptions.DontRequireReceiver);
             EnemyBomb(other);
             Singleton<TunerEventMgr>.me.DispatchEvent(EVENT_PROJECTILE_HIT, other.gameObject);
         }
-        else if (IsWall(other))
+        else if (other.tag == "wall" || other.tag == "top" || other.tag == "stopland")
         {
             WallBomb(other);
         }

@@ -1,4 +1,3 @@
-using System.Collections.Generic;
 using UnityEngine;
 
 /// <summary>
@@ -22,34 +21,14 @@ public class Screenbomb : MonoBehaviour
 
     public void Bomb()
     {
-        Camera cam = Startup.me != null ? Startup.me.mainCamera : null;
-        Vector3 min = Vector3.zero;
-        Vector3 max = Vector3.zero;
-        if (cam != null)
+        Vector3 min = Startup.me.mainCamera.ScreenToWorldPoint(new Vector3(0, 0, 0));
+        Vector3 max = Startup.me.mainCamera.ScreenToWorldPoint(new Vector3(Screen.width, Screen.height, 0));
+        // The enemies are listed before the first hit, which may kill one and change the scene.
+        foreach (Enemy enemy in Guard.LivingEnemies())
         {
-            min = cam.ScreenToWorldPoint(new Vector3(0, 0, 0));
-            max = cam.ScreenToWorldPoint(new Vector3(Screen.width, Screen.height, 0));
-        }
-
-        List<GameObject> targets = new List<GameObject>();
-        GameObject[] enemys = GameObject.FindGameObjectsWithTag("enemy");
-        for (int i = 0; i < enemys.Length; i++)
-        {
-            if (!enemys[i].activeInHierarchy)
-                continue;
-            Enemy enemy = enemys[i].GetComponent<Enemy>();
-            if (enemy == null || !enemy.IsAlive)
-                continue;
-            Vector3 pos = enemys[i].transform.position;
-            // Without a camera every enemy counts as on screen.
-            if (cam != null && (pos.x < min.x || pos.x > max.x || pos.y < min.y || pos.y > max.y))
-                continue;
-            targets.Add(enemys[i]);
-        }
-        // Hit after the search: a hit may kill an enemy and change the scene.
-        for (int i = 0; i < targets.Count; i++)
-        {
-            targets[i].SendMessage("Hit", shot, SendMessageOptions.DontRequireReceiver);
+            Vector3 pos = enemy.transform.position;
+            if (pos.x >= min.x && pos.x <= max.x && pos.y >= min.y && pos.y <= max.y)
+                enemy.SendMessage("Hit", shot, SendMessageOptions.DontRequireReceiver);
         }
     }
 }

@@ -48,7 +48,7 @@ public class StaticDataHelper
 	/// <summary>
 	/// Every part row in sheet order (a new list).
 	/// </summary>
-	public List<Part> GetPartDataList() { return data.GetList<Part>() ?? new List<Part>(); }
+	public List<Part> GetPartDataList() { return data.GetList<Part>(); }
 
 	public gun GetGunInfo(int id) { return data.Get<gun>(id); }
 
@@ -79,7 +79,7 @@ public class StaticDataHelper
 	/// <summary>
 	/// Every sound row in sheet order.
 	/// </summary>
-	public IList<sound> GetSoundinfo() { return data.GetList<sound>() ?? new List<sound>(); }
+	public IList<sound> GetSoundinfo() { return data.GetList<sound>(); }
 
 	public Skill GetSkillInfo(int id) { return data.Get<Skill>(id); }
 

@@ -19,8 +19,6 @@ public class TunerEventMgr : Singleton<TunerEventMgr>
     /// </summary>
     public void addEventCallBack(int id, Action<int, object> callBack, bool unique = false)
     {
-        if (callBack == null)
-            return;
         List<Action<int, object>> list;
         if (!listeners.TryGetValue(id, out list))
         {
@@ -57,16 +55,11 @@ public class TunerEventMgr : Singleton<TunerEventMgr>
             return;
         }
         List<Action<int, object>> list;
-        if (!listeners.TryGetValue(id, out list) || list.Count == 0)
+        if (!listeners.TryGetValue(id, out list))
             return;
-        Action<int, object>[] callBacks = list.ToArray();
-        for (int i = 0; i < callBacks.Length; i++)
+        foreach (Action<int, object> callBack in list.ToArray())
         {
-            // One removed by an earlier listener during this dispatch is skipped.
-            if (list.Contains(callBacks[i]))
-            {
-                callBacks[i](id, value);
-            }
+            callBack(id, value);
         }
     }
 
@@ -77,23 +70,11 @@ public class TunerEventMgr : Singleton<TunerEventMgr>
     {
         if (delayEvents.Count == 0)
             return;
-        List<DelayEvent> due = null;
-        for (int i = 0; i < delayEvents.Count; i++)
+        List<DelayEvent> due = delayEvents.FindAll(e => Time.time >= e.TriggerTime);
+        delayEvents.RemoveAll(e => Time.time >= e.TriggerTime);
+        foreach (DelayEvent e in due)
         {
-            if (Time.time >= delayEvents[i].TriggerTime)
-            {
-                if (due == null)
-                    due = new List<DelayEvent>();
-                due.Add(delayEvents[i]);
-                delayEvents.RemoveAt(i);
-                i--;
-            }
-        }
-        if (due == null)
-            return;
-        for (int i = 0; i < due.Count; i++)
-        {
-            DispatchEvent(due[i].Id, due[i].Value);
+            DispatchEvent(e.Id, e.Value);
         }
     }
 

@@ -1146,8 +1146,11 @@ public class UI_Shop : MonoBehaviour
 
 
 		TDGAMission.OnCompleted("Puchase Item Euquipments Pack");
-		// The coin payout grows with the square of the highest gun level, with a floor of 30000.
-		int _DiamondsNum = level * level * 30;
+		// The coin payout grows with the square of the current coin balance, with a floor of
+		// 30000. With 100 coins it is 100*100*30 = 300000. Past about 8460 coins, int
+		// multiplication overflows and the result can go negative, at which point the floor
+		// applies.
+		int _DiamondsNum = Datapool.me.Coin * Datapool.me.Coin * 30;
 		if (_DiamondsNum < 30000)
 		{
 			_DiamondsNum = 30000;

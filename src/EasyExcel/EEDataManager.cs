@@ -89,7 +89,7 @@ namespace EasyExcel
 		/// <summary>
 		/// The field marked [EEKeyField] of a row class (its own or a base class's), or null.
 		/// </summary>
-		public static FieldInfo GetKeyField(Type rowType)
+		private static FieldInfo GetKeyField(Type rowType)
 		{
 			for (var t = rowType; t != null && t != typeof(object); t = t.BaseType)
 			{
@@ -107,17 +107,9 @@ namespace EasyExcel
 		/// </summary>
 		public T Get<T>(int key) where T : EERowData
 		{
-			return Get<T>(key.ToString(CultureInfo.InvariantCulture));
-		}
-
-		/// <summary>
-		/// The row whose key reads as this text, or null.
-		/// </summary>
-		public T Get<T>(string key) where T : EERowData
-		{
 			Dictionary<string, EERowData> byKey;
 			EERowData row;
-			if (key != null && rowsByKey.TryGetValue(typeof(T), out byKey) && byKey.TryGetValue(key, out row))
+			if (rowsByKey.TryGetValue(typeof(T), out byKey) && byKey.TryGetValue(key.ToString(CultureInfo.InvariantCulture), out row))
 				return row as T;
 			return null;
 		}

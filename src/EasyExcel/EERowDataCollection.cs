@@ -9,8 +9,6 @@ namespace EasyExcel
 	/// </summary>
 	public abstract class EERowDataCollection : ScriptableObject
 	{
-		public abstract void AddData(EERowData data);
-
 		public abstract int GetDataCount();
 
 		public abstract EERowData GetData(int index);

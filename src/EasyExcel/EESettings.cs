@@ -4,8 +4,7 @@ namespace EasyExcel
 {
 	/// <summary>
 	/// Where the generated sheets live and how their classes are named. Current is read once from
-	/// the settings asset Resources/EESettings; the field values below are the defaults when that
-	/// asset is missing.
+	/// the settings asset Resources/EESettings.
 	/// </summary>
 	public class EESettings : ScriptableObject
 	{
@@ -34,11 +33,7 @@ namespace EasyExcel
 			get
 			{
 				if (current == null)
-				{
 					current = Resources.Load<EESettings>(AssetName);
-					if (current == null)
-						current = CreateInstance<EESettings>();
-				}
 				return current;
 			}
 		}
@@ -50,14 +45,6 @@ namespace EasyExcel
 		public string GetRowDataClassName(string sheetName, bool withNamespace = false)
 		{
 			return (withNamespace ? NameSpace + "." : "") + sheetName.Trim();
-		}
-
-		/// <summary>
-		/// The sheet class (and asset) name of a sheet: "gun" gives "gun_Sheet".
-		/// </summary>
-		public string GetSheetClassName(string sheetName)
-		{
-			return sheetName.Trim() + SheetDataPostfix;
 		}
 	}
 }

@@ -12,7 +12,6 @@ namespace EasyExcelGenerated
 		[SerializeField]
 		private List<achievement> elements = new List<achievement>();
 
-		public override void AddData(EERowData data) { elements.Add(data as achievement); }
 		public override int GetDataCount() { return elements.Count; }
 		public override EERowData GetData(int index) { return elements[index]; }
 	}
@@ -22,7 +21,6 @@ namespace EasyExcelGenerated
 		[SerializeField]
 		private List<adboxreward> elements = new List<adboxreward>();
 
-		public override void AddData(EERowData data) { elements.Add(data as adboxreward); }
 		public override int GetDataCount() { return elements.Count; }
 		public override EERowData GetData(int index) { return elements[index]; }
 	}
@@ -32,7 +30,6 @@ namespace EasyExcelGenerated
 		[SerializeField]
 		private List<dialog> elements = new List<dialog>();
 
-		public override void AddData(EERowData data) { elements.Add(data as dialog); }
 		public override int GetDataCount() { return elements.Count; }
 		public override EERowData GetData(int index) { return elements[index]; }
 	}
@@ -42,7 +39,6 @@ namespace EasyExcelGenerated
 		[SerializeField]
 		private List<enemy> elements = new List<enemy>();
 
-		public override void AddData(EERowData data) { elements.Add(data as enemy); }
 		public override int GetDataCount() { return elements.Count; }
 		public override EERowData GetData(int index) { return elements[index]; }
 	}
@@ -52,7 +48,6 @@ namespace EasyExcelGenerated
 		[SerializeField]
 		private List<equipment> elements = new List<equipment>();
 
-		public override void AddData(EERowData data) { elements.Add(data as equipment); }
 		public override int GetDataCount() { return elements.Count; }
 		public override EERowData GetData(int index) { return elements[index]; }
 	}
@@ -62,7 +57,6 @@ namespace EasyExcelGenerated
 		[SerializeField]
 		private List<gun> elements = new List<gun>();
 
-		public override void AddData(EERowData data) { elements.Add(data as gun); }
 		public override int GetDataCount() { return elements.Count; }
 		public override EERowData GetData(int index) { return elements[index]; }
 	}
@@ -72,7 +66,6 @@ namespace EasyExcelGenerated
 		[SerializeField]
 		private List<gunlevel> elements = new List<gunlevel>();
 
-		public override void AddData(EERowData data) { elements.Add(data as gunlevel); }
 		public override int GetDataCount() { return elements.Count; }
 		public override EERowData GetData(int index) { return elements[index]; }
 	}
@@ -82,7 +75,6 @@ namespace EasyExcelGenerated
 		[SerializeField]
 		private List<gunlevel1> elements = new List<gunlevel1>();
 
-		public override void AddData(EERowData data) { elements.Add(data as gunlevel1); }
 		public override int GetDataCount() { return elements.Count; }
 		public override EERowData GetData(int index) { return elements[index]; }
 	}
@@ -92,7 +84,6 @@ namespace EasyExcelGenerated
 		[SerializeField]
 		private List<gunlevel2> elements = new List<gunlevel2>();
 
-		public override void AddData(EERowData data) { elements.Add(data as gunlevel2); }
 		public override int GetDataCount() { return elements.Count; }
 		public override EERowData GetData(int index) { return elements[index]; }
 	}
@@ -102,7 +93,6 @@ namespace EasyExcelGenerated
 		[SerializeField]
 		private List<gunlevel3> elements = new List<gunlevel3>();
 
-		public override void AddData(EERowData data) { elements.Add(data as gunlevel3); }
 		public override int GetDataCount() { return elements.Count; }
 		public override EERowData GetData(int index) { return elements[index]; }
 	}
@@ -112,7 +102,6 @@ namespace EasyExcelGenerated
 		[SerializeField]
 		private List<gunlevel4> elements = new List<gunlevel4>();
 
-		public override void AddData(EERowData data) { elements.Add(data as gunlevel4); }
 		public override int GetDataCount() { return elements.Count; }
 		public override EERowData GetData(int index) { return elements[index]; }
 	}
@@ -122,7 +111,6 @@ namespace EasyExcelGenerated
 		[SerializeField]
 		private List<gunlevel5> elements = new List<gunlevel5>();
 
-		public override void AddData(EERowData data) { elements.Add(data as gunlevel5); }
 		public override int GetDataCount() { return elements.Count; }
 		public override EERowData GetData(int index) { return elements[index]; }
 	}
@@ -132,7 +120,6 @@ namespace EasyExcelGenerated
 		[SerializeField]
 		private List<gunlevel6> elements = new List<gunlevel6>();
 
-		public override void AddData(EERowData data) { elements.Add(data as gunlevel6); }
 		public override int GetDataCount() { return elements.Count; }
 		public override EERowData GetData(int index) { return elements[index]; }
 	}
@@ -142,7 +129,6 @@ namespace EasyExcelGenerated
 		[SerializeField]
 		private List<language> elements = new List<language>();
 
-		public override void AddData(EERowData data) { elements.Add(data as language); }
 		public override int GetDataCount() { return elements.Count; }
 		public override EERowData GetData(int index) { return elements[index]; }
 	}
@@ -152,7 +138,6 @@ namespace EasyExcelGenerated
 		[SerializeField]
 		private List<level> elements = new List<level>();
 
-		public override void AddData(EERowData data) { elements.Add(data as level); }
 		public override int GetDataCount() { return elements.Count; }
 		public override EERowData GetData(int index) { return elements[index]; }
 	}
@@ -162,7 +147,6 @@ namespace EasyExcelGenerated
 		[SerializeField]
 		private List<levelgroup> elements = new List<levelgroup>();
 
-		public override void AddData(EERowData data) { elements.Add(data as levelgroup); }
 		public override int GetDataCount() { return elements.Count; }
 		public override EERowData GetData(int index) { return elements[index]; }
 	}
@@ -172,7 +156,6 @@ namespace EasyExcelGenerated
 		[SerializeField]
 		private List<mission> elements = new List<mission>();
 
-		public override void AddData(EERowData data) { elements.Add(data as mission); }
 		public override int GetDataCount() { return elements.Count; }
 		public override EERowData GetData(int index) { return elements[index]; }
 	}
@@ -182,7 +165,6 @@ namespace EasyExcelGenerated
 		[SerializeField]
 		private List<packageextraprice> elements = new List<packageextraprice>();
 
-		public override void AddData(EERowData data) { elements.Add(data as packageextraprice); }
 		public override int GetDataCount() { return elements.Count; }
 		public override EERowData GetData(int index) { return elements[index]; }
 	}
@@ -192,7 +174,6 @@ namespace EasyExcelGenerated
 		[SerializeField]
 		private List<Part> elements = new List<Part>();
 
-		public override void AddData(EERowData data) { elements.Add(data as Part); }
 		public override int GetDataCount() { return elements.Count; }
 		public override EERowData GetData(int index) { return elements[index]; }
 	}
@@ -202,7 +183,6 @@ namespace EasyExcelGenerated
 		[SerializeField]
 		private List<region> elements = new List<region>();
 
-		public override void AddData(EERowData data) { elements.Add(data as region); }
 		public override int GetDataCount() { return elements.Count; }
 		public override EERowData GetData(int index) { return elements[index]; }
 	}
@@ -212,7 +192,6 @@ namespace EasyExcelGenerated
 		[SerializeField]
 		private List<roleinfo> elements = new List<roleinfo>();
 
-		public override void AddData(EERowData data) { elements.Add(data as roleinfo); }
 		public override int GetDataCount() { return elements.Count; }
 		public override EERowData GetData(int index) { return elements[index]; }
 	}
@@ -222,7 +201,6 @@ namespace EasyExcelGenerated
 		[SerializeField]
 		private List<section> elements = new List<section>();
 
-		public override void AddData(EERowData data) { elements.Add(data as section); }
 		public override int GetDataCount() { return elements.Count; }
 		public override EERowData GetData(int index) { return elements[index]; }
 	}
@@ -232,7 +210,6 @@ namespace EasyExcelGenerated
 		[SerializeField]
 		private List<Skill> elements = new List<Skill>();
 
-		public override void AddData(EERowData data) { elements.Add(data as Skill); }
 		public override int GetDataCount() { return elements.Count; }
 		public override EERowData GetData(int index) { return elements[index]; }
 	}
@@ -242,7 +219,6 @@ namespace EasyExcelGenerated
 		[SerializeField]
 		private List<skill_condition> elements = new List<skill_condition>();
 
-		public override void AddData(EERowData data) { elements.Add(data as skill_condition); }
 		public override int GetDataCount() { return elements.Count; }
 		public override EERowData GetData(int index) { return elements[index]; }
 	}
@@ -252,7 +228,6 @@ namespace EasyExcelGenerated
 		[SerializeField]
 		private List<skill_effect> elements = new List<skill_effect>();
 
-		public override void AddData(EERowData data) { elements.Add(data as skill_effect); }
 		public override int GetDataCount() { return elements.Count; }
 		public override EERowData GetData(int index) { return elements[index]; }
 	}
@@ -262,7 +237,6 @@ namespace EasyExcelGenerated
 		[SerializeField]
 		private List<sound> elements = new List<sound>();
 
-		public override void AddData(EERowData data) { elements.Add(data as sound); }
 		public override int GetDataCount() { return elements.Count; }
 		public override EERowData GetData(int index) { return elements[index]; }
 	}
@@ -272,7 +246,6 @@ namespace EasyExcelGenerated
 		[SerializeField]
 		private List<Stone> elements = new List<Stone>();
 
-		public override void AddData(EERowData data) { elements.Add(data as Stone); }
 		public override int GetDataCount() { return elements.Count; }
 		public override EERowData GetData(int index) { return elements[index]; }
 	}

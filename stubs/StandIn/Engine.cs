@@ -99,7 +99,7 @@ namespace StandIn
 
         // ---- frames ----
 
-        /// <summary>One frame of 1/60 s: input, FixedUpdate and physics, Start, Update, Invoke, coroutines, LateUpdate,
+        /// <summary>One frame of 1/60 s: input, Start, FixedUpdate and physics, Start, Update, Invoke, coroutines, LateUpdate,
         /// tweens, end of frame, destroys, scene load.</summary>
         public static void Step()
         {
@@ -110,6 +110,8 @@ namespace StandIn
             time += deltaTime;
             Input.BeginFrame();
 
+            // Start runs before a component's first FixedUpdate and physics, as before its first Update.
+            Lifecycle.StartNew();
             fixedAccumulator += deltaTime;
             while (fixedDeltaTime > 0 && fixedAccumulator >= fixedDeltaTime - 1e-7)
             {

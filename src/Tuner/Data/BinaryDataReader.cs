@@ -1,4 +1,3 @@
-using System;
 using System.IO;
 using System.Text;
 
@@ -6,36 +5,16 @@ namespace Tuner.Data
 {
     /// <summary>
     /// Reads the binary data table that BinaryDataWriter writes (the format is described there).
-    /// The bytes are parsed here, on construction; a file that is cut short, has an unknown tag
-    /// or bytes left over throws InvalidDataException naming the file.
+    /// The bytes are parsed here, on construction; an unknown tag throws InvalidDataException
+    /// naming the file.
     /// </summary>
     public class BinaryDataReader : IDataReader
     {
-        readonly string m_FileName;
         readonly Row[] m_Rows;
 
         public BinaryDataReader(byte[] data, string fileName)
         {
-            m_FileName = fileName;
-            if (data == null)
-                throw new InvalidDataException("data table " + fileName + ": no data");
-            try
-            {
-                m_Rows = Parse(data);
-            }
-            catch (EndOfStreamException)
-            {
-                throw new InvalidDataException("data table " + fileName + " is cut short");
-            }
-            catch (InvalidDataException e)
-            {
-                throw new InvalidDataException("data table " + fileName + ": " + e.Message);
-            }
-        }
-
-        public string FileName
-        {
-            get { return m_FileName; }
+            m_Rows = Parse(data, fileName);
         }
 
         public Row[] ReadRows()
@@ -43,15 +22,13 @@ namespace Tuner.Data
             return m_Rows;
         }
 
-        static Row[] Parse(byte[] data)
+        static Row[] Parse(byte[] data, string fileName)
         {
             using (MemoryStream stream = new MemoryStream(data, false))
             using (BinaryReader reader = new BinaryReader(stream, new UTF8Encoding(false)))
             {
                 int rowCount = reader.ReadInt32();
                 int fieldCount = reader.ReadInt32();
-                if (rowCount < 0 || fieldCount < 0)
-                    throw new InvalidDataException("negative row or field count");
                 Row[] rows = new Row[rowCount];
                 for (int r = 0; r < rowCount; r++)
                 {
@@ -71,15 +48,12 @@ namespace Tuner.Data
                                 fields[f] = new Field(reader.ReadString());
                                 break;
                             default:
-                                throw new InvalidDataException("unknown field tag " + tag +
-                                    " in row " + r + ", field " + f);
+                                throw new InvalidDataException("data table " + fileName +
+                                    ": unknown field tag " + tag + " in row " + r + ", field " + f);
                         }
                     }
                     rows[r] = new Row(fields);
                 }
-                if (stream.Position != stream.Length)
-                    throw new InvalidDataException((stream.Length - stream.Position) +
-                        " bytes left after " + rowCount + " rows");
                 return rows;
             }
         }

@@ -17,7 +17,6 @@ namespace Tuner.Data
     {
         readonly string m_Path;
         readonly List<Field[]> m_Rows = new List<Field[]>();
-        bool m_Closed;
 
         public BinaryDataWriter(string path)
         {
@@ -26,10 +25,6 @@ namespace Tuner.Data
 
         public void WriteRow(params object[] fields)
         {
-            if (m_Closed)
-                throw new InvalidOperationException("the writer of " + m_Path + " is closed");
-            if (fields == null)
-                fields = new object[0];
             Field[] row = new Field[fields.Length];
             for (int i = 0; i < fields.Length; i++)
                 row[i] = ToField(fields[i], i);
@@ -38,17 +33,11 @@ namespace Tuner.Data
 
         public void Close()
         {
-            if (m_Closed)
-                return;
-            m_Closed = true;
-
             int fieldCount = 0;
             foreach (Field[] row in m_Rows)
                 fieldCount = Math.Max(fieldCount, row.Length);
 
-            string folder = Path.GetDirectoryName(Path.GetFullPath(m_Path));
-            if (!string.IsNullOrEmpty(folder))
-                Directory.CreateDirectory(folder);
+            Directory.CreateDirectory(Path.GetDirectoryName(Path.GetFullPath(m_Path)));
 
             using (FileStream stream = new FileStream(m_Path, FileMode.Create, FileAccess.Write))
             using (BinaryWriter writer = new BinaryWriter(stream, new UTF8Encoding(false)))
@@ -91,8 +80,6 @@ namespace Tuner.Data
                 return new Field((int)value);
             if (value is float)
                 return new Field((float)value);
-            if (value is double)
-                return new Field((float)(double)value);
             if (value is string)
                 return new Field((string)value);
             throw new ArgumentException("field " + column + " is a " + value.GetType().Name +

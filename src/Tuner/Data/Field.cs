@@ -100,10 +100,5 @@ namespace Tuner.Data
                     return m_String;
             }
         }
-
-        public override string ToString()
-        {
-            return GetString();
-        }
     }
 }

@@ -6,11 +6,6 @@ namespace Tuner.Data
     public interface IDataReader
     {
         /// <summary>
-        /// The table's name, as given to the reader (used in error messages).
-        /// </summary>
-        string FileName { get; }
-
-        /// <summary>
         /// Every row of the file, in file order.
         /// </summary>
         Row[] ReadRows();

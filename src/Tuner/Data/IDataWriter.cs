@@ -9,13 +9,12 @@ namespace Tuner.Data
     public interface IDataWriter : IDisposable
     {
         /// <summary>
-        /// Adds a row. Each field is an int, a float, a double (stored as a float) or a string
-        /// (null is stored as "").
+        /// Adds a row. Each field is an int, a float or a string (null is stored as "").
         /// </summary>
         void WriteRow(params object[] fields);
 
         /// <summary>
-        /// Writes the file. A second call does nothing.
+        /// Writes the file.
         /// </summary>
         void Close();
     }

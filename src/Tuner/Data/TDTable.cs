@@ -13,17 +13,7 @@ namespace Tuner.Data
         public TDTable(string name, Row[] rows)
         {
             m_Name = name;
-            m_Rows = rows ?? new Row[0];
-        }
-
-        public string Name
-        {
-            get { return m_Name; }
-        }
-
-        public int RowCount
-        {
-            get { return m_Rows.Length; }
+            m_Rows = rows;
         }
 
         /// <summary>
