@@ -48,6 +48,7 @@ public class Commands
         var method = type.GetMethods(BindingFlags.Public | BindingFlags.Instance | BindingFlags.Static)
             .FirstOrDefault(m => m.Name == target.Substring(dot + 1) && m.GetParameters().Count(p => !p.IsOptional) <= args.Length && m.GetParameters().Length >= args.Length)
             ?? throw new ArgumentException("no method " + target);
+        if (instance == null && !method.IsStatic) throw new ArgumentException("no active " + target.Substring(0, dot));
         var parameters = method.GetParameters();
         var values = new object[parameters.Length];
         for (int i = 0; i < parameters.Length; i++)
@@ -120,7 +121,11 @@ public class Commands
         if (value is string s) return s;
         if (value is IDictionary d) return "{" + string.Join(", ", d.Keys.Cast<object>().Select(k => Show(k) + ": " + Show(d[k]))) + "}";
         if (value is IEnumerable e) return "[" + string.Join(", ", e.Cast<object>().Select(Show)) + "]";
-        if (value is UnityEngine.Object o) return o.name + " (" + o.GetType().Name + (o is GameObject g ? g.activeInHierarchy ? ", active" : ", inactive" : o is Component c ? c.gameObject.activeInHierarchy ? ", active" : ", inactive" : "") + ")";
+        if (value is UnityEngine.Object o)
+        {
+            var go = o as GameObject ?? (o as Component)?.gameObject;
+            return o.name + " (" + o.GetType().Name + (go == null ? "" : go.activeInHierarchy ? ", active" : go.activeSelf ? ", active in a closed parent" : ", inactive") + ")";
+        }
         return System.Convert.ToString(value, CultureInfo.InvariantCulture);
     }
 
