@@ -10,7 +10,5 @@ namespace TapticPlugin
     {
         public static void Impact(ImpactFeedback feedback) => StandIn.Engine.Log("Taptic: impact " + feedback);
         public static void Notification(NotificationFeedback feedback) => StandIn.Engine.Log("Taptic: notification " + feedback);
-        public static void Selection() => StandIn.Engine.Log("Taptic: selection");
-        public static bool IsSupported() => false;
     }
 }

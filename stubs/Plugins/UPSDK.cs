@@ -1,37 +1,24 @@
 // Stand-in for the UPLTV ad SDK (Polymer.UPSDK). An ad is always ready. Showing a rewarded ad raises,
 // at the end of the frame (the SDK answers asynchronously, after the caller has subscribed), its open,
-// given (reward) and close callbacks in that order; an interstitial shows and closes the same way.
+// given (reward) and close callbacks in that order; an interstitial only prints.
 using System;
 
 namespace Polymer
 {
     public class UPSDK
     {
-        public static Action<string, string> UPRewardDidLoadSuccessCallback;
-        public static Action<string, string> UPRewardDidLoadFailCallback;
         public static Action<string, string> UPRewardDidOpenCallback;
-        public static Action<string, string> UPRewardDidClickCallback;
         public static Action<string, string> UPRewardDidCloseCallback;
         public static Action<string, string> UPRewardDidGivenCallback;
-        public static Action<string, string> UPRewardDidAbandonCallback;
-        public static Action<string, string> UPInterstitialDidShowCallback;
-        public static Action<string, string> UPInterstitialDidClickCallback;
-        public static Action<string, string> UPInterstitialDidCloseCallback;
 
         static UPSDK()
         {
-            StandIn.Engine.Resetting += () =>
-            {
-                UPRewardDidLoadSuccessCallback = UPRewardDidLoadFailCallback = UPRewardDidOpenCallback = null;
-                UPRewardDidClickCallback = UPRewardDidCloseCallback = UPRewardDidGivenCallback = UPRewardDidAbandonCallback = null;
-                UPInterstitialDidShowCallback = UPInterstitialDidClickCallback = UPInterstitialDidCloseCallback = null;
-            };
+            StandIn.Engine.Resetting += () => UPRewardDidOpenCallback = UPRewardDidCloseCallback = UPRewardDidGivenCallback = null;
         }
 
         public static void initPolyAdSDK(int zone) => StandIn.Engine.Log("UPSDK: init (zone " + zone + ", stand-in: ads always ready)");
 
         public static bool isRewardReady() => true;
-        public static bool isRewardReady(string cpPlaceId) => true;
         public static bool isInterstitialReady(string cpPlaceId) => true;
 
         public static void showRewardAd(string cpPlaceId)
@@ -45,14 +32,6 @@ namespace Polymer
             });
         }
 
-        public static void showIntersitialAd(string cpPlaceId)
-        {
-            StandIn.Engine.Log("UPSDK: show interstitial ad " + cpPlaceId);
-            StandIn.FrameQueue.Later(() =>
-            {
-                UPInterstitialDidShowCallback?.Invoke(cpPlaceId, "show");
-                UPInterstitialDidCloseCallback?.Invoke(cpPlaceId, "close");
-            });
-        }
+        public static void showIntersitialAd(string cpPlaceId) => StandIn.Engine.Log("UPSDK: show interstitial ad " + cpPlaceId);
     }
 }

@@ -1,6 +1,6 @@
 // Stand-in for the engine's coroutine scheduler: runs each coroutine to its next yield and resumes it when
-// what it yielded is over (null: next frame; WaitForSeconds: game time; WaitForEndOfFrame; a
-// CustomYieldInstruction; a nested IEnumerator; another Coroutine). A coroutine ends with its object.
+// what it yielded is over (null: next frame; WaitForSeconds: game time; a CustomYieldInstruction; a nested
+// IEnumerator; another Coroutine). A coroutine ends with its object.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -21,7 +21,7 @@ namespace StandIn
                 Engine.Log("Error: Coroutine couldn't be started because the the game object '" + owner.name + "' is inactive!");
                 return null;
             }
-            var c = new Coroutine { owner = owner, routine = routine, methodName = methodName };
+            var c = new Coroutine { owner = owner, methodName = methodName };
             c.stack.Push(routine);
             running.Add(c);
             Advance(c);
@@ -68,11 +68,9 @@ namespace StandIn
                 if (!waiter.done && ReferenceEquals(waiter.waitingFor, c)) { waiter.waitingFor = null; Advance(waiter); }
         }
 
-        static bool Ready(Coroutine c, bool endOfFrame)
+        static bool Ready(Coroutine c)
         {
             object y = c.waitingFor;
-            if (y is WaitForEndOfFrame) return endOfFrame && (Engine.inEndOfFrame);
-            if (endOfFrame) return false;
             if (c.yieldFrame >= Engine.frameCount) return false;
             switch (y)
             {
@@ -85,33 +83,17 @@ namespace StandIn
             }
         }
 
-        /// <summary>Resumes the coroutines that are ready: after LateUpdate's predecessor (endOfFrame false) or at the end of the frame.</summary>
+        /// <summary>Resumes the coroutines that are ready (before LateUpdate); at the end of the frame it only ends
+        /// those whose object is gone or inactive.</summary>
         internal static void Run(bool endOfFrame)
         {
             foreach (Coroutine c in running.ToArray())
             {
                 if (c.done) continue;
                 if (c.owner.destroyed || !c.owner.gameObject.activeInHierarchy) { c.done = true; continue; }
-                if (Ready(c, endOfFrame) && !c.done) Advance(c);
+                if (!endOfFrame && Ready(c) && !c.done) Advance(c);
             }
             running.RemoveAll(c => c.done);
-        }
-
-        internal static void Stop(MonoBehaviour owner, Coroutine c)
-        {
-            if (c != null && ReferenceEquals(c.owner, owner)) c.done = true;
-        }
-
-        internal static void Stop(MonoBehaviour owner, IEnumerator routine)
-        {
-            foreach (Coroutine c in running)
-                if (ReferenceEquals(c.owner, owner) && ReferenceEquals(c.routine, routine)) c.done = true;
-        }
-
-        internal static void Stop(MonoBehaviour owner, string methodName)
-        {
-            foreach (Coroutine c in running)
-                if (ReferenceEquals(c.owner, owner) && c.methodName == methodName) c.done = true;
         }
 
         internal static void StopAll(MonoBehaviour owner)

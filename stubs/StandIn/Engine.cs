@@ -40,19 +40,15 @@ namespace StandIn
         // ---- time ----
 
         internal static double time, unscaledTime;
-        internal static float deltaTime, unscaledDeltaTime, timeScale = 1f, fixedDeltaTime = FrameTime;
+        internal static float deltaTime, timeScale = 1f, fixedDeltaTime = FrameTime;
         internal static int frameCount;
         static double fixedAccumulator;
-        /// <summary>The part of the frame running now (coroutines yielded before EndOfFrame resume in it).</summary>
-        internal static bool inEndOfFrame;
 
         // ---- scene ----
 
         static readonly List<GameObject> objects = new List<GameObject>();
         static readonly Dictionary<string, Action> builders = new Dictionary<string, Action>();
         static string pendingScene;
-        static LoadSceneMode pendingMode;
-        internal static string activeScene = "";
         internal static int assetBuilding;
 
         internal static void Register(GameObject go)
@@ -76,25 +72,20 @@ namespace StandIn
 
         public static void RegisterScene(string name, Action build) { builders[name] = build; }
 
-        internal static void RequestScene(string name, LoadSceneMode mode)
+        internal static void RequestScene(string name)
         {
             if (!builders.ContainsKey(name)) { Log("Error: Scene '" + name + "' couldn't be loaded because it has not been registered"); return; }
             pendingScene = name;
-            pendingMode = mode;
         }
 
         static void LoadPendingScene()
         {
             string name = pendingScene;
             pendingScene = null;
-            if (pendingMode == LoadSceneMode.Single)
-            {
-                foreach (GameObject go in SceneObjects().Where(g => g.tf.parentT == null && !g.dontDestroyOnLoad).ToArray())
-                    Lifecycle.DestroyNow(go);
-                activeScene = name;
-            }
+            foreach (GameObject go in SceneObjects().Where(g => g.tf.parentT == null && !g.dontDestroyOnLoad).ToArray())
+                Lifecycle.DestroyNow(go);
             Guard(builders[name], "scene builder " + name);
-            SceneManager.RaiseLoaded(new Scene(name), pendingMode);
+            SceneManager.RaiseLoaded(new Scene(name));
         }
 
         // ---- frames ----
@@ -104,7 +95,6 @@ namespace StandIn
         public static void Step()
         {
             frameCount++;
-            unscaledDeltaTime = FrameTime;
             unscaledTime += FrameTime;
             deltaTime = FrameTime * timeScale;
             time += deltaTime;
@@ -126,9 +116,7 @@ namespace StandIn
             Coroutines.Run(false);
             Lifecycle.Tick(Lifecycle.Phase.LateUpdate);
             if (TweenStep != null) Guard(TweenStep, "tweens");
-            inEndOfFrame = true;
             Coroutines.Run(true);
-            inEndOfFrame = false;
             Lifecycle.RunDestroys();
             if (pendingScene != null)
             {
@@ -154,14 +142,12 @@ namespace StandIn
             objects.Clear();
             builders.Clear();
             pendingScene = null;
-            activeScene = "";
             Lifecycle.Clear();
             Coroutines.Clear();
             Resources.ClearCache();
-            Camera.ClearAll();
             SceneManager.ClearHandlers();
             time = unscaledTime = 0;
-            deltaTime = unscaledDeltaTime = 0;
+            deltaTime = 0;
             timeScale = 1f;
             fixedDeltaTime = FrameTime;
             fixedAccumulator = 0;

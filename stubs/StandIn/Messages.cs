@@ -1,4 +1,4 @@
-// Stand-in for the engine's messaging: SendMessage, BroadcastMessage and SendMessageUpwards call a method by
+// Stand-in for the engine's messaging: SendMessage and BroadcastMessage call a method by
 // name (public or private, declared on the type or a base) on every component of the object, with 0 or 1 argument.
 using System;
 using System.Collections;
@@ -116,18 +116,10 @@ namespace StandIn
             return any;
         }
 
-        internal static void Upwards(GameObject go, string name, object value, bool hasValue, SendMessageOptions options)
+        /// <summary>StartCoroutine(methodName): calls the method and gives the IEnumerator it returns.</summary>
+        internal static IEnumerator CallForEnumerator(MonoBehaviour mb, string name)
         {
-            if (go.destroyed || !go.activeInHierarchy) return;
-            bool any = false;
-            for (Transform t = go.tf; t != null; t = t.parentT) any |= DeliverToObject(t.go, name, value, hasValue);
-            if (!any) NoReceiver(go, name, options);
-        }
-
-        /// <summary>StartCoroutine(methodName[, value]): calls the method and gives the IEnumerator it returns.</summary>
-        internal static IEnumerator CallForEnumerator(MonoBehaviour mb, string name, object value)
-        {
-            MethodInfo m = Pick(mb.GetType(), name, value, value != null, out object[] args);
+            MethodInfo m = Pick(mb.GetType(), name, null, false, out object[] args);
             if (m == null || !typeof(IEnumerator).IsAssignableFrom(m.ReturnType))
             {
                 Engine.Log("Error: Coroutine '" + name + "' couldn't be started! (" + mb.GetType().Name + ")");

@@ -8,17 +8,13 @@ namespace UnityEngine
     {
         static readonly List<KeyCode> queuedKeys = new List<KeyCode>();
         static readonly List<Vector2> queuedTaps = new List<Vector2>();
-        static readonly HashSet<KeyCode> down = new HashSet<KeyCode>(), held = new HashSet<KeyCode>(), up = new HashSet<KeyCode>();
+        static readonly HashSet<KeyCode> down = new HashSet<KeyCode>();
         static readonly List<Touch> touchList = new List<Touch>();
         static Vector2? releaseTap;
         static Vector3 mouse;
         static bool mouseDown, mouseHeld, mouseUp;
 
-        public static bool GetKey(KeyCode key) { return held.Contains(key); }
         public static bool GetKeyDown(KeyCode key) { return down.Contains(key); }
-        public static bool GetKeyUp(KeyCode key) { return up.Contains(key); }
-        public static bool anyKey { get { return held.Count > 0 || mouseHeld; } }
-        public static bool anyKeyDown { get { return down.Count > 0 || mouseDown; } }
 
         public static bool GetMouseButton(int button) { return button == 0 && mouseHeld; }
         public static bool GetMouseButtonDown(int button) { return button == 0 && mouseDown; }
@@ -27,14 +23,6 @@ namespace UnityEngine
 
         public static int touchCount { get { return touchList.Count; } }
         public static Touch[] touches { get { return touchList.ToArray(); } }
-        public static bool touchSupported { get { return true; } }
-        public static bool multiTouchEnabled { get; set; } = true;
-
-        public static Touch GetTouch(int index)
-        {
-            if (index < 0 || index >= touchList.Count) throw new System.ArgumentException("Index out of bounds.");
-            return touchList[index];
-        }
 
         internal static void QueueKey(KeyCode key) { queuedKeys.Add(key); }
         internal static void QueueTap(Vector2 screen) { queuedTaps.Add(screen); }
@@ -42,11 +30,8 @@ namespace UnityEngine
         /// <summary>Moves the queued commands into this frame's state: what went down last frame goes up now.</summary>
         internal static void BeginFrame()
         {
-            up.Clear();
-            up.UnionWith(held);
-            held.Clear();
             down.Clear();
-            foreach (KeyCode k in queuedKeys) { up.Remove(k); down.Add(k); held.Add(k); }
+            down.UnionWith(queuedKeys);
             queuedKeys.Clear();
 
             touchList.Clear();
@@ -54,7 +39,7 @@ namespace UnityEngine
             mouseDown = mouseHeld = false;
             if (releaseTap.HasValue)
             {
-                touchList.Add(new Touch { fingerId = 0, position = releaseTap.Value, rawPosition = releaseTap.Value, phase = TouchPhase.Ended, tapCount = 1 });
+                touchList.Add(new Touch { position = releaseTap.Value, phase = TouchPhase.Ended });
                 releaseTap = null;
             }
             if (queuedTaps.Count > 0)
@@ -65,14 +50,14 @@ namespace UnityEngine
                 mouseDown = mouseHeld = true;
                 mouseUp = false;
                 touchList.Clear();
-                touchList.Add(new Touch { fingerId = 0, position = p, rawPosition = p, phase = TouchPhase.Began, tapCount = 1 });
+                touchList.Add(new Touch { position = p, phase = TouchPhase.Began });
                 releaseTap = p;
             }
         }
 
         internal static void Clear()
         {
-            queuedKeys.Clear(); queuedTaps.Clear(); down.Clear(); held.Clear(); up.Clear(); touchList.Clear();
+            queuedKeys.Clear(); queuedTaps.Clear(); down.Clear(); touchList.Clear();
             releaseTap = null; mouse = Vector3.zero; mouseDown = mouseHeld = mouseUp = false;
         }
     }

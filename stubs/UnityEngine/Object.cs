@@ -18,8 +18,6 @@ namespace UnityEngine
 
         public virtual string name { get { return objectName; } set { objectName = value ?? ""; } }
 
-        public int GetInstanceID() { return id; }
-
         public override string ToString() { return name + " (" + GetType().FullName + ")"; }
 
         public override bool Equals(object other)
@@ -46,15 +44,9 @@ namespace UnityEngine
         // ---- Instantiate ----
 
         public static Object Instantiate(Object original) { return Cloner.Clone(original, null, false, null, null); }
-        public static Object Instantiate(Object original, Transform parent) { return Cloner.Clone(original, parent, false, null, null); }
-        public static Object Instantiate(Object original, Transform parent, bool instantiateInWorldSpace) { return Cloner.Clone(original, parent, instantiateInWorldSpace, null, null); }
-        public static Object Instantiate(Object original, Vector3 position, Quaternion rotation) { return Cloner.Clone(original, null, true, position, rotation); }
-        public static Object Instantiate(Object original, Vector3 position, Quaternion rotation, Transform parent) { return Cloner.Clone(original, parent, true, position, rotation); }
         public static T Instantiate<T>(T original) where T : Object { return (T)Cloner.Clone(original, null, false, null, null); }
         public static T Instantiate<T>(T original, Transform parent) where T : Object { return (T)Cloner.Clone(original, parent, false, null, null); }
-        public static T Instantiate<T>(T original, Transform parent, bool worldPositionStays) where T : Object { return (T)Cloner.Clone(original, parent, worldPositionStays, null, null); }
         public static T Instantiate<T>(T original, Vector3 position, Quaternion rotation) where T : Object { return (T)Cloner.Clone(original, null, true, position, rotation); }
-        public static T Instantiate<T>(T original, Vector3 position, Quaternion rotation, Transform parent) where T : Object { return (T)Cloner.Clone(original, parent, true, position, rotation); }
 
         // ---- Destroy ----
 
@@ -75,13 +67,6 @@ namespace UnityEngine
             if (go == null || go.inScene) return false;
             Engine.Log("Error: Destroying assets is not permitted to avoid data loss (" + obj.name + ")");
             return true;
-        }
-
-        public static void DestroyImmediate(Object obj) { DestroyImmediate(obj, false); }
-        public static void DestroyImmediate(Object obj, bool allowDestroyingAssets)
-        {
-            if (IsNull(obj) || IsAsset(obj)) return;
-            Lifecycle.DestroyNow(obj);
         }
 
         /// <summary>Keeps the object's root alive across SceneManager.LoadScene.</summary>
@@ -117,8 +102,6 @@ namespace UnityEngine
     /// <summary>Stand-in for UnityEngine.ScriptableObject: a data object outside the scene.</summary>
     public class ScriptableObject : Object
     {
-        public static T CreateInstance<T>() where T : ScriptableObject { return (T)CreateInstance(typeof(T)); }
-
         public static ScriptableObject CreateInstance(Type type)
         {
             ScriptableObject so = CreateRaw(type);
@@ -126,8 +109,6 @@ namespace UnityEngine
             Lifecycle.WakeAsset(so);
             return so;
         }
-
-        public static ScriptableObject CreateInstance(string className) { return CreateInstance(Engine.FindType(className)); }
 
         /// <summary>An instance whose Awake/OnEnable have not run yet (the loader fills its fields first).</summary>
         internal static ScriptableObject CreateRaw(Type type)
@@ -158,8 +139,6 @@ namespace UnityEngine
                 return System.Text.Encoding.UTF8.GetString(data, start, data.Length - start);
             }
         }
-
-        public long dataSize { get { return data.Length; } }
 
         public override string ToString() { return text; }
     }
