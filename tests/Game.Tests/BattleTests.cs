@@ -10,10 +10,7 @@ public abstract class Battle : GameBoot
 {
     protected void EnterBattle(int level, int gunLevel = 1)
     {
-        StartAndEnter();
-        Pref3.SetBool("PlayStoryStart", true);
-        Pref3.Flush();
-        StartAndEnter();
+        EnterPastFirstStart();
         typeof(GUtil).GetField("random", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, new System.Random(3));
         Datapool.me.SetGunLevel(1, gunLevel);
         Do("click Startup.StartGame " + level, "wait 1");

@@ -40,6 +40,15 @@ public abstract class GameBoot : IDisposable
         Do("click Startup.EnterGame", "wait 5");
     }
 
+    /// <summary>A save past the first start (its welcome story seen), entered again.</summary>
+    protected void EnterPastFirstStart()
+    {
+        StartAndEnter();
+        Pref3.SetBool("PlayStoryStart", true);
+        Pref3.Flush();
+        StartAndEnter();
+    }
+
     /// <summary>Runs typed commands, as the start program reads them.</summary>
     protected void Do(params string[] lines)
     {

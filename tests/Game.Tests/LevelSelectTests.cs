@@ -4,14 +4,6 @@ using Xunit;
 /// <summary>Level select (region, section, level detail, drop previews) and quick enter.</summary>
 public class LevelSelectTests : GameBoot
 {
-    void EnterPastFirstStart()
-    {
-        StartAndEnter();
-        Pref3.SetBool("PlayStoryStart", true);
-        Pref3.Flush();
-        StartAndEnter();
-    }
-
     [Fact]
     public void NewPlayerWalksRegionSectionAndLevelAndComesBackToTheSameSection()
     {

@@ -4,15 +4,6 @@ using Xunit;
 /// <summary>Main page navigation (buildings and page buttons, each page's way back) and the tavern's role select.</summary>
 public class NavigationTests : GameBoot
 {
-    /// <summary>A save past the first start (its welcome story seen), entered again.</summary>
-    void EnterPastFirstStart()
-    {
-        StartAndEnter();
-        Pref3.SetBool("PlayStoryStart", true);
-        Pref3.Flush();
-        StartAndEnter();
-    }
-
     [Theory]
     [InlineData("MainPageBuildingClick.GunLiskClick", "UI_GunList", "UI_GunList.Close")]
     [InlineData("MainPageBuildingClick.LevelClick", "UI_LevelSelect", "UI_LevelSelect.Btn_CloseLevelSelect")]

@@ -4,14 +4,6 @@ using Xunit;
 /// <summary>Sign-in rewards, missions and achievements.</summary>
 public class RewardsTests : GameBoot
 {
-    void EnterPastFirstStart()
-    {
-        StartAndEnter();
-        Pref3.SetBool("PlayStoryStart", true);
-        Pref3.Flush();
-        StartAndEnter();
-    }
-
     [Fact]
     public void DayOneSignInPaysOnceAndStaysClaimedAfterARestart()
     {
