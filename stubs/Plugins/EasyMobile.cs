@@ -1,7 +1,7 @@
 // Stand-in for the EasyMobile plug-in's in-app purchasing (EasyMobile.InAppPurchasing, IAPProduct,
 // RuntimeManager). There is no store: every purchase answers unpaid, raising PurchaseFailed at the end
 // of the frame (after the caller has shown its waiting page). Only a test's own call,
-// InAppPurchasing.CompletePurchaseForTest, raises PurchaseCompleted.
+// InAppPurchasing.CompletePurchaseForTest (internal, seen by the test project only), raises PurchaseCompleted.
 using System;
 using System.Collections.Generic;
 
@@ -62,7 +62,7 @@ namespace EasyMobile
         }
 
         /// <summary>For tests only: completes a purchase of the product now (raises PurchaseCompleted).</summary>
-        public static void CompletePurchaseForTest(string productName)
+        internal static void CompletePurchaseForTest(string productName)
         {
             IAPProduct product = GetIAPProductByName(productName);
             StandIn.Engine.Log("EasyMobile: purchase of " + productName + " completed (test)");

@@ -63,6 +63,8 @@ public class ShopTests : GameBoot
         Do("click Startup.OpenBuyDimondPage", "click Startup.OnPurchaseClicked 2", "wait 1");
         Assert.Equal(0, Datapool.me.Coin2);
         Assert.True(Startup.me.buyDiamond.FailPage.activeSelf);
+        Do("click InAppPurchasing.CompletePurchaseForTest 310_gems");
+        Assert.Equal(0, Datapool.me.Coin2);
 
         InAppPurchasing.CompletePurchaseForTest("310_gems");
         Assert.Equal(310, Datapool.me.Coin2);
