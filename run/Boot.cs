@@ -48,8 +48,10 @@ public static class Boot
         Engine.Step();
     }
 
+    /// <summary>The program's end: PlayerPrefs are written, as the engine does when the application quits.</summary>
     public static void Stop()
     {
+        PlayerPrefs.Save();
         TimeServer.Stop();
     }
 

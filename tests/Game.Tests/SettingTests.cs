@@ -1,7 +1,9 @@
+using System.IO;
 using UnityEngine.UI;
 using Xunit;
 
-/// <summary>Settings: the language switch re-reads every language text and is saved; the sound switch.</summary>
+/// <summary>Settings: the language switch re-reads every language text and is saved; the sound switch; what the
+/// program's end saves.</summary>
 public class SettingTests : GameBoot
 {
     [Fact]
@@ -31,5 +33,18 @@ public class SettingTests : GameBoot
 
         Do("click UI_Setting.SoundSetting");
         Assert.Equal(1f, SoundManager.Me.bgm1.volume);
+    }
+
+    [Fact]
+    public void ASettingToggledIsKeptAfterTheProgramEnds()
+    {
+        Directory.CreateDirectory(Saves);
+        var script = Path.Combine(Saves, "script.txt");
+        File.WriteAllLines(script, new[] { "wait 2", "click Startup.OpenSettingPage", "wait 1", "click UI_Setting.TapticSetting", "quit" });
+        NewProcess(Saves);
+        Program.Main(new[] { "--saves", Saves, "--script", script });
+
+        Start();
+        Assert.Equal(0, Datapool.me.TapTicSwitch);
     }
 }
