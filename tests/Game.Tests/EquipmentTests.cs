@@ -60,7 +60,7 @@ public class EquipmentTests : GameBoot
         OpenJewels();
         for (int i = 0; i < 4; i++) Do("click EquipmentSetJewel.BtnNextPage");
         Do("click StoneBagCellUnlock.OnClick");
-        Assert.True(Startup.me.UI_Shop.BuyDimondDialog.activeSelf);
+        Assert.True(Startup.me.UI_Shop.BuyDimondDialog.activeInHierarchy);
         Assert.Equal(2, Datapool.me.Coin2);
         Assert.Equal(29, Datapool.me.GetPackageUsableNumber(E_PackageType.stone));
     }

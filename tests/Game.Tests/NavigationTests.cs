@@ -17,12 +17,14 @@ public class NavigationTests : GameBoot
         Assert.True(((Component)Get("Startup." + page)).gameObject.activeInHierarchy);
         Assert.False(Startup.me.UI_Prepare.activeSelf);
         Assert.False(Startup.me.MainPageBuildingClick.GunListBuilding.activeSelf);
+        Assert.Equal(page == "UI_GunList", Startup.me.gunContent.gameObject.activeInHierarchy);
 
         Do("click " + back, "wait 3");
         Assert.False(((Component)Get("Startup." + page)).gameObject.activeSelf);
         Assert.True(Startup.me.UI_Prepare.activeSelf);
         Assert.True(Startup.me.MainPageBuildingClick.GunListBuilding.activeSelf);
         Assert.True(Startup.me.Physics2DRaycaster.enabled);
+        Assert.False(Startup.me.gunContent.gameObject.activeInHierarchy);
     }
 
     [Fact]
