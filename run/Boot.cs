@@ -30,9 +30,16 @@ public static class Boot
         typeof(LevelManager), typeof(MainPageBuildingClick), typeof(MainPageScroll),
     };
 
+    /// <summary>EasyExcel's example scene: loads the sheets and lists them (OnGUI).</summary>
+    public static readonly Type[] ExampleScene = { typeof(ExampleCustomDataLoader) };
 
-    /// <summary>Resets the engine with saves in that folder, registers the scenes and loads the first one.</summary>
-    public static void Start(string saves, bool runTimeServer)
+    /// <summary>The test scene: steps the object pool and drops effect/bomb at each click.</summary>
+    public static readonly Type[] TestScene = { typeof(Test) };
+
+
+    /// <summary>Resets the engine with saves in that folder, registers the scenes and loads the first one ("start",
+    /// or the one named).</summary>
+    public static void Start(string saves, bool runTimeServer, string firstScene = "start")
     {
         Directory(saves);
         Engine.Reset(saves);
@@ -43,8 +50,10 @@ public static class Boot
         catch (System.Net.Sockets.SocketException e) { Engine.Log("time server: port " + TimePort + " in use (" + e.Message + "), another one answers there"); }
         Engine.RegisterScene("start", () => Build("Startup", FirstScene));
         Engine.RegisterScene("game", () => Build("Game", GameScene));
+        Engine.RegisterScene("example", () => Build("Example", ExampleScene));
+        Engine.RegisterScene("test", () => Build("Test", TestScene));
         typeof(Startup).ToString();
-        SceneManager.LoadScene("start");
+        SceneManager.LoadScene(firstScene);
         Engine.Step();
     }
 

@@ -11,13 +11,15 @@ public static class Program
         string script = null;
         string saves = Path.Combine(Directory.GetCurrentDirectory(), "saves");
         bool timeServer = true;
+        string scene = "start";
         for (int i = 0; i < args.Length; i++)
         {
             if (args[i] == "--script") script = args[++i];
             else if (args[i] == "--saves") saves = args[++i];
             else if (args[i] == "--no-time-server") timeServer = false;
+            else if (args[i] == "--scene") scene = args[++i];
         }
-        Boot.Start(saves, timeServer);
+        Boot.Start(saves, timeServer, scene);
         var reader = script != null ? new StreamReader(script) : Console.In;
         var commands = new Commands();
         string line;

@@ -91,7 +91,7 @@ namespace StandIn
         // ---- frames ----
 
         /// <summary>One frame of 1/60 s: input, Start, FixedUpdate and physics, Start, Update, Invoke, coroutines, LateUpdate,
-        /// tweens, end of frame, destroys, scene load.</summary>
+        /// tweens, OnGUI, end of frame, destroys, scene load.</summary>
         public static void Step()
         {
             frameCount++;
@@ -116,6 +116,8 @@ namespace StandIn
             Coroutines.Run(false);
             Lifecycle.Tick(Lifecycle.Phase.LateUpdate);
             if (TweenStep != null) Guard(TweenStep, "tweens");
+            Lifecycle.Tick(Lifecycle.Phase.OnGUI);
+            GUI.EndFrame();
             Coroutines.Run(true);
             Lifecycle.RunDestroys();
             if (pendingScene != null)

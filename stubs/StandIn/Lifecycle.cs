@@ -1,5 +1,5 @@
 // Stand-in for the engine's script life cycle: Awake/OnEnable on activation, Start before the first Update,
-// FixedUpdate/Update/LateUpdate ticks, OnDisable, OnDestroy, Invoke timers and deferred Destroy.
+// FixedUpdate/Update/LateUpdate/OnGUI ticks, OnDisable, OnDestroy, Invoke timers and deferred Destroy.
 // The messages are private instance methods found by name (cached per type); exceptions are printed.
 using System;
 using System.Collections;
@@ -13,13 +13,13 @@ namespace StandIn
 {
     internal static class Lifecycle
     {
-        internal enum Phase { FixedUpdate, Update, LateUpdate }
+        internal enum Phase { FixedUpdate, Update, LateUpdate, OnGUI }
 
         /// <summary>The life cycle methods that a type declares (or inherits), found once.</summary>
         sealed class Methods
         {
-            public MethodInfo Awake, OnEnable, Start, FixedUpdate, Update, LateUpdate, OnDisable, OnDestroy;
-            public bool Ticks { get { return Start != null || FixedUpdate != null || Update != null || LateUpdate != null; } }
+            public MethodInfo Awake, OnEnable, Start, FixedUpdate, Update, LateUpdate, OnGUI, OnDisable, OnDestroy;
+            public bool Ticks { get { return Start != null || FixedUpdate != null || Update != null || LateUpdate != null || OnGUI != null; } }
         }
 
         static readonly Dictionary<Type, Methods> methodCache = new Dictionary<Type, Methods>();
@@ -37,6 +37,7 @@ namespace StandIn
                 FixedUpdate = Messages.FindMethod(t, "FixedUpdate"),
                 Update = Messages.FindMethod(t, "Update"),
                 LateUpdate = Messages.FindMethod(t, "LateUpdate"),
+                OnGUI = Messages.FindMethod(t, "OnGUI"),
                 OnDisable = Messages.FindMethod(t, "OnDisable"),
                 OnDestroy = Messages.FindMethod(t, "OnDestroy"),
             };
@@ -172,7 +173,7 @@ namespace StandIn
             {
                 if (c.destroyed || !c.started || !c.IsEnabled || !c.go.activeInHierarchy) continue;
                 Methods m = Of(c.GetType());
-                MethodInfo mi = phase == Phase.Update ? m.Update : phase == Phase.LateUpdate ? m.LateUpdate : m.FixedUpdate;
+                MethodInfo mi = phase == Phase.Update ? m.Update : phase == Phase.LateUpdate ? m.LateUpdate : phase == Phase.OnGUI ? m.OnGUI : m.FixedUpdate;
                 if (mi != null) Call(c, mi);
             }
         }

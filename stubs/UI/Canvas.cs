@@ -1,6 +1,9 @@
 // Stand-in for the engine's UnityEngine.Canvas, CanvasGroup, RectTransformUtility (plain orthographic math
-// between screen points and rectangles) and the immediate-mode GUI (GUI.Label prints each text once).
+// between screen points and rectangles) and the immediate-mode GUI (GUI.Label: a frame's labels are printed
+// as lines of text when they change).
 using System.Collections.Generic;
+using System.Linq;
+using System.Text.RegularExpressions;
 using StandIn;
 
 namespace UnityEngine
@@ -55,17 +58,30 @@ namespace UnityEngine
         }
     }
 
-    /// <summary>The immediate-mode GUI: nothing is drawn; each label text is printed the first time it is shown.</summary>
+    /// <summary>The immediate-mode GUI: nothing is drawn. The labels of a frame's OnGUI calls make a screen of text lines
+    /// (labels at one y on one line, left to right, rich-text tags left out); a screen is printed when it differs from the
+    /// last one, not every frame.</summary>
     public static class GUI
     {
-        static readonly HashSet<string> shown = new HashSet<string>();
+        static readonly List<(float y, float x, string text)> labels = new List<(float, float, string)>();
+        static string last = "";
 
-        static GUI() { Engine.Resetting += shown.Clear; }
+        static GUI() { Engine.Resetting += () => { labels.Clear(); last = ""; }; }
 
         public static void Label(Rect position, string text)
         {
-            text = text ?? "";
-            if (shown.Add(text)) Engine.Log("GUI.Label: " + text);
+            labels.Add((position.y, position.x, Regex.Replace(text ?? "", "</?(b|i|size|color)(=[^>]*)?>", "")));
+        }
+
+        /// <summary>The end of a frame's OnGUI calls (StandIn.Engine.Step).</summary>
+        internal static void EndFrame()
+        {
+            string screen = string.Join("\n", labels.OrderBy(l => l.y).ThenBy(l => l.x).GroupBy(l => l.y)
+                .Select(line => "GUI: " + string.Join("  ", line.Select(l => l.text))));
+            labels.Clear();
+            if (screen == last) return;
+            last = screen;
+            if (screen.Length > 0) Engine.Log(screen);
         }
     }
 }
