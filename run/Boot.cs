@@ -15,7 +15,7 @@ public static class Boot
     /// <summary>The first scene: Startup and the components that its code reaches through their static me.</summary>
     public static readonly Type[] FirstScene =
     {
-        typeof(Startup), typeof(Datapool), typeof(PlayerDataInfo), typeof(TimeCompare), typeof(ConversationController),
+        typeof(Startup), typeof(Datapool), typeof(Language), typeof(PlayerDataInfo), typeof(TimeCompare), typeof(ConversationController),
         typeof(ConversationMask), typeof(UPLTV), typeof(CameraCtrl), typeof(TimerManager),
         typeof(SoundManager), typeof(ZuoBiQi),
         // Pages and tools that no code creates or opens (their buttons were wired in the scene).
