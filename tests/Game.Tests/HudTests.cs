@@ -1,0 +1,20 @@
+using UnityEngine;
+using Xunit;
+
+/// <summary>The battle page's labels follow the fight.</summary>
+public class HudTests : Battle
+{
+    [Fact]
+    public void TheBattlePageShowsTheHpFallingWhenThePlayerIsHit()
+    {
+        EnterBattle(1);
+        Assert.Equal("100 / 100", Get("text_hp.txt.text"));
+        Player.me.Shield = 0;
+        Player.me.HitEnemy(GUtil.InstancePrefab("enemy/1_1/1_1", new Vector3(0, 50, 0)).GetComponent<Collider2D>());
+        Do("wait 0.2");
+
+        Assert.True(Player.me.Hp < 100);
+        Assert.Equal(Player.me.Hp + " / 100", Get("text_hp.txt.text"));
+        Assert.Equal(Player.me.Hp / 100f, (float)Get("image_hp.img.fillAmount"), 3);
+    }
+}
