@@ -89,7 +89,7 @@ public class Commands
         return null;
     }
 
-    /// <summary>The active instance of Type (Type[2] the third), or null for a type that has none (static members).</summary>
+    /// <summary>The active instance of Type (Type[2] the third), else the closed one, or null for a type that has none (static members).</summary>
     static object Instance(string name, out Type type)
     {
         int index = 0;
@@ -100,7 +100,10 @@ public class Commands
         var found = UnityEngine.Object.FindObjectsOfType(type);
         if (found.Length <= index)
         {
-            if (bracket < 0) return null;
+            // A button on an open page may be wired to a component on a closed one (the diamond dialog's close button, to UI_Shop).
+            var wanted = type;
+            if (bracket < 0) return UnityEngine.Object.FindObjectsOfType<Transform>().Where(t => t.parent == null)
+                .Select(root => root.gameObject.GetComponentInChildren(wanted, true)).FirstOrDefault(c => c != null);
             throw new ArgumentException("no active " + name + "[" + index + "]");
         }
         return found[index];

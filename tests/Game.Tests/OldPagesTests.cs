@@ -10,14 +10,14 @@ public class OldPagesTests : GameBoot
         StartAndEnter();
         Do("open Startup/UI_GunDontHave", "click UI_GunDontHave.Buy");
         Assert.False(Datapool.me.GetGunHave(2));
-        Assert.NotNull(Get("UI_GunDontHave"));
+        Assert.True(((UI_GunDontHave)Get("UI_GunDontHave")).gameObject.activeInHierarchy);
 
         Datapool.me.Coin2 = 1200;
         Do("click UI_GunDontHave.Buy");
         Assert.True(Datapool.me.GetGunHave(2));
         Assert.Equal(1, Datapool.me.GetGunLevel(2));
         Assert.Equal(200, Datapool.me.Coin2);
-        Assert.Null(Get("UI_GunDontHave"));
+        Assert.False(((UI_GunDontHave)Get("UI_GunDontHave")).gameObject.activeInHierarchy);
     }
 
     [Fact]
