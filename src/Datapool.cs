@@ -1594,7 +1594,7 @@ public class Datapool : MonoBehaviour
     public GunLevelInfo selectGunLevelData;
     public void UpdateSelectGunData()
     {
-        Datapool.me.selectGunLevelData = StaticDataHelper.me.GetGunLevelData(GetGunLevel(Datapool.me.SelectGunId), GetGunStar(Datapool.me.SelectGunId));
+        Datapool.me.selectGunLevelData = StaticDataHelper.me.GetGunLevelData(Datapool.me.SelectGunId, GetGunLevel(Datapool.me.SelectGunId), GetGunStar(Datapool.me.SelectGunId));
     }
     /// <summary>
     /// Changing the selected gun recomputes the cached level data, so selectGunLevelData stays in
@@ -1623,7 +1623,7 @@ public class Datapool : MonoBehaviour
     public bool UpdateGun(int gunTypeId)
     {
         // All costs are checked before any is deducted, so a failed upgrade spends nothing.
-        GunLevelInfo dp = StaticDataHelper.me.GetGunLevelData(GetGunLevel(gunTypeId), GetGunStar(gunTypeId));
+        GunLevelInfo dp = StaticDataHelper.me.GetGunLevelData(gunTypeId, GetGunLevel(gunTypeId), GetGunStar(gunTypeId));
         if (GetGunLevel(gunTypeId) >= Contant.maxGunLevel)
         {
             return false;
@@ -1663,7 +1663,7 @@ public class Datapool : MonoBehaviour
         {
             return false;
         }
-        GunLevelInfo dp = StaticDataHelper.me.GetGunLevelData(GetGunLevel(gunTypeId), GetGunStar(gunTypeId));
+        GunLevelInfo dp = StaticDataHelper.me.GetGunLevelData(gunTypeId, GetGunLevel(gunTypeId), GetGunStar(gunTypeId));
 
         // A requirement with a count of 0 is skipped, so an unused part id in the table does not
         // block the upgrade.
@@ -2631,7 +2631,7 @@ public class Datapool : MonoBehaviour
         PlayerAttrData dataTotal = new PlayerAttrData();
         PlayerAttrData stoneData = new PlayerAttrData();
         PlayerAttrData equipData = new PlayerAttrData();
-        GunLevelInfo gutleveldata = StaticDataHelper.me.GetGunLevelData(GetGunLevel(gunid), GetGunStar(gunid));
+        GunLevelInfo gutleveldata = StaticDataHelper.me.GetGunLevelData(gunid, GetGunLevel(gunid), GetGunStar(gunid));
         EasyExcelGenerated.roleinfo dp = StaticDataHelper.me.GetRoleinfo(PlayerDataInfo.me.SelectActorId);
         GetStoneAttribute(ref stoneData, StoneGUID1, StoneGUID2, StoneGUID3);
         GetEquipmentAttribute(ref equipData, glassGUID, savecoverGUID, clothingGUID);

@@ -92,7 +92,7 @@ public class EquipmentEvolution : MonoBehaviour
     public void Init()
     {
         int gunLevel = Datapool.me.GetGunLevel(id);//枪械等级
-        leveldata = StaticDataHelper.me.GetGunLevelData(gunLevel, Datapool.me.GetGunStar(id));
+        leveldata = StaticDataHelper.me.GetGunLevelData(id, gunLevel, Datapool.me.GetGunStar(id));
         int curLevel = Datapool.me.GetGunStar(id);
         // At the star cap, both the current and next data use the max star, so the comparison
         // shows no change.
@@ -113,7 +113,7 @@ public class EquipmentEvolution : MonoBehaviour
         {
             nextLevel = Datapool.me.GetGunStar(id) + 1;
         }
-        nextleveldata = StaticDataHelper.me.GetGunLevelData(gunLevel, nextLevel);//下一级别枪械数据           
+        nextleveldata = StaticDataHelper.me.GetGunLevelData(id, gunLevel, nextLevel);//下一级别枪械数据           
 
         // The bar fills in quarters for stars 1–4, e.g. star 2 shows 0.5 now and 0.75 next. Star 5
         // swaps to a separate object, and other values leave the bars unchanged.

@@ -160,7 +160,7 @@ public class EquipmentPage : MonoBehaviour
 
         // The star is read a second time instead of reusing the local star; both give the same
         // value.
-        GunLevelInfo gunLevelInfo = StaticDataHelper.me.GetGunLevelData(gunLevel, Datapool.me.GetGunStar(gunId)); //根据枪械id从数据库获取枪械属性
+        GunLevelInfo gunLevelInfo = StaticDataHelper.me.GetGunLevelData(gunId, gunLevel, Datapool.me.GetGunStar(gunId)); //根据枪械id从数据库获取枪械属性
         RoleGun.sprite = Resources.Load<Sprite>(gunLevelInfo.GunUIImgPath);
         Star5.SetActive(false);
         // Stars 1 to 4 fill the icon in quarters. Star 5 hides it and shows Star5 instead. Star is

@@ -84,7 +84,7 @@ public class GunBag : MonoBehaviour
         int level = Datapool.me.GetGunLevel(id);
         this.gun = StaticDataHelper.me.GetGunInfo(id);
         GunName.text = Contant.GetStoneMatchGunType(id);
-        leveldata = StaticDataHelper.me.GetGunLevelData(level, star);
+        leveldata = StaticDataHelper.me.GetGunLevelData(id, level, star);
         GunLevelText.text = level.ToString();
 
         GunProperty1.text = ((int)leveldata.Desc5Number).ToString();

@@ -74,7 +74,7 @@ public class GunCompose : MonoBehaviour
         ComposeDialog.SetActive(true);
 
         gun = StaticDataHelper.me.GetGunInfo(id);
-        this.leveldata = StaticDataHelper.me.GetGunLevelData(level, Datapool.me.GetGunStar(id));
+        this.leveldata = StaticDataHelper.me.GetGunLevelData(id, level, Datapool.me.GetGunStar(id));
 
         GunImg.sprite = Resources.Load<Sprite>(leveldata.GunUIImgPath);
         GunImg.SetNativeSize();

@@ -54,7 +54,7 @@ public class GunItem : MonoBehaviour
         level = Datapool.me.GetGunLevel(id);
         // Level data is keyed by both level and star, so the weapon image can change with star
         // rank.
-        leveldata = StaticDataHelper.me.GetGunLevelData(level, Datapool.me.GetGunStar(id));
+        leveldata = StaticDataHelper.me.GetGunLevelData(id, level, Datapool.me.GetGunStar(id));
         GunImg.sprite = Resources.Load<Sprite>(leveldata.GunUIImgPath);
         levelNumber.text = level.ToString();
 

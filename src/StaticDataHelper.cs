@@ -100,17 +100,6 @@ public class StaticDataHelper
 	public achievement GetAchievementData(int id) { return data.Get<achievement>(id); }
 
 	/// <summary>
-	/// The level data of the selected gun (PlayerDataInfo.SelectGunId, gun 1 before a save
-	/// exists) at this level and star. The callers pass only the level and star they read for the
-	/// gun they show; the battle and the player's stats use the selected gun.
-	/// </summary>
-	public GunLevelInfo GetGunLevelData(int level, int star)
-	{
-		int gunId = PlayerDataInfo.me != null ? PlayerDataInfo.me.SelectGunId : 1;
-		return GetGunLevelData(gunId, level, star);
-	}
-
-	/// <summary>
 	/// The level data of gun gunId (1..6) from its sheet gunlevel{gunId}: among the rows of that
 	/// star, the one with the highest Level not above the given level (a row holds from its Level up
 	/// to the next row's). Null when the gun, the star or so low a level has no row.

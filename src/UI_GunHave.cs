@@ -113,12 +113,12 @@ public class UI_GunHave : MonoBehaviour
         }
           // Level rows are keyed by both level and star count, so a star change alters the stats
           // too.
-          leveldata = StaticDataHelper.me.GetGunLevelData(gunLevel, Datapool.me.GetGunStar(id));
+          leveldata = StaticDataHelper.me.GetGunLevelData(id, gunLevel, Datapool.me.GetGunStar(id));
 
         // nextleveldata stays null at max level; the preview code below checks for that.
         if (gunLevel < Contant.maxGunLevel)
         {
-            nextleveldata = StaticDataHelper.me.GetGunLevelData(gunLevel + 1, Datapool.me.GetGunStar(id));
+            nextleveldata = StaticDataHelper.me.GetGunLevelData(id, gunLevel + 1, Datapool.me.GetGunStar(id));
             // Restores the items that the max-level branch at the end hides.
             SetItemState(true);
         }

@@ -150,7 +150,7 @@ public class UI_GunItem : MonoBehaviour
     {
         level = Datapool.me.GetGunLevel(gun.ID);
         // The level row depends on both level and star count.
-        leveldata = StaticDataHelper.me.GetGunLevelData(level, Datapool.me.GetGunStar(id));
+        leveldata = StaticDataHelper.me.GetGunLevelData(id, level, Datapool.me.GetGunStar(id));
 
         // The sprite path comes from the level row, so the image can change with level or stars.
         GunImg.sprite = Resources.Load<Sprite>(leveldata.GunUIImgPath);

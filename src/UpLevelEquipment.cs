@@ -193,14 +193,14 @@ public class UpLevelEquipment : MonoBehaviour
         NextGunLevel.text = (index + 1).ToString();
         // Level data is looked up by both level and star, so the same level can show different
         // stats for another star count.
-        leveldata = StaticDataHelper.me.GetGunLevelData(index, Datapool.me.GetGunStar(id));
+        leveldata = StaticDataHelper.me.GetGunLevelData(id, index, Datapool.me.GetGunStar(id));
         GunImg.sprite = Resources.Load<Sprite>(leveldata.GunUIImgPath);
 
         // Below Contant.maxGunLevel the next level's data exists. At or above it, nextleveldata
         // stays null and the next-level column is never filled.
         if (index < Contant.maxGunLevel)
         {
-            nextleveldata = StaticDataHelper.me.GetGunLevelData(index + 1, Datapool.me.GetGunStar(id));
+            nextleveldata = StaticDataHelper.me.GetGunLevelData(id, index + 1, Datapool.me.GetGunStar(id));
 
             MaxText.SetActive(false);
             MaxLevelGunDetail.SetActive(false);

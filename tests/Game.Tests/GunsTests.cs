@@ -31,18 +31,21 @@ public class GunsTests : GameBoot
     }
 
     [Fact]
-    public void AddStarConsumesItsPartsAndGoldOnce()
+    public void AddStarOfAGunNotSelectedSpendsItsOwnRowOnce()
     {
-        OpenGun(0);
-        Datapool.me.AddPackageItem(E_PackageType.part, 2001001, 10);
-        Datapool.me.AddPackageItem(E_PackageType.part, 2000002, 6);
-        Datapool.me.AddPackageItem(E_PackageType.part, 2000003, 4);
-        Datapool.me.Coin = 5000;
+        StartAndEnter();
+        Datapool.me.SetGunHave(2);
+        Do("click Startup.OpenSelectUI", "wait 3", "click UI_GunItem[1].Click", "wait 1");
+        Datapool.me.AddPackageItem(E_PackageType.part, 2001002, 5);
+        Datapool.me.AddPackageItem(E_PackageType.part, 2000003, 3);
+        Datapool.me.AddPackageItem(E_PackageType.part, 2000004, 2);
+        Datapool.me.Coin = 3000;
         Do("click UpGradePage.OpenEvolutionPage", "click EquipmentEvolution.DoAddStar", "click EquipmentEvolution.DoAddStar");
 
-        Assert.Equal(3, Datapool.me.GetGunStar(1));
-        Assert.Equal(1000, Datapool.me.Coin);
-        Assert.Equal(0, Parts(2001001) + Parts(2000002) + Parts(2000003));
+        Assert.Equal(1, Datapool.me.SelectGunId);
+        Assert.Equal(2, Datapool.me.GetGunStar(2));
+        Assert.Equal(600, Datapool.me.Coin);
+        Assert.Equal(0, Parts(2001002) + Parts(2000003) + Parts(2000004));
     }
 
     [Fact]

@@ -58,20 +58,6 @@ public class StaticDataHelperTests
         Assert.Equal(211, rocket.ID);
         Assert.Equal("gunimg/gun3_2", rocket.GunUIImgPath);
 
-        // The callers' form takes the selected gun: gun 1 until a save selects another.
-        GunLevelInfo first = data.GetGunLevelData(1, 2);
-        Assert.Equal("shotgun1", first.GunPrefab);
-        Assert.Equal(1, first.Level);
-        Assert.Equal(2, first.Star);
-
-        new GameObject("PlayerDataInfo").AddComponent<PlayerDataInfo>();
-        PlayerDataInfo.me.SelectGunId = 5;
-        GunLevelInfo laser = data.GetGunLevelData(60, 5);
-        Assert.Equal("laser1", laser.GunPrefab);
-        Assert.Equal(51, laser.Level);
-        Assert.Equal(5, laser.Star);
-        Assert.True(laser.Desc1Number > first.Desc1Number);
-
         // Every level and star of every gun has its row.
         for (int gun = 1; gun <= 6; gun++)
             for (int lv = 1; lv <= 60; lv++)
