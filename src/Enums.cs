@@ -171,8 +171,8 @@ public static class E_BulletID
 {
     public const int F_Shotgun = 1;
     public const int F_Arrow = 2;
-    public const int F_Rocket = 3;
-    public const int F_Hope = 4;
+    public const int F_Hope = 3;
+    public const int F_Rocket = 4;
     public const int F_Laser = 5;
     public const int F_Langzi = 6;
 }

@@ -51,12 +51,12 @@ public class StaticDataHelperTests
         StaticDataHelper data = Boot();
 
         // Gun 3's sheet (gunlevel3), star 2: level 15 lies in the row that starts at level 11.
-        GunLevelInfo rocket = data.GetGunLevelData(3, 15, 2);
-        Assert.Equal("rocket1", rocket.GunPrefab);
-        Assert.Equal(2, rocket.Star);
-        Assert.Equal(11, rocket.Level);
-        Assert.Equal(211, rocket.ID);
-        Assert.Equal("gunimg/gun3_2", rocket.GunUIImgPath);
+        GunLevelInfo bounce = data.GetGunLevelData(3, 15, 2);
+        Assert.Equal("bounce1", bounce.GunPrefab);
+        Assert.Equal(2, bounce.Star);
+        Assert.Equal(11, bounce.Level);
+        Assert.Equal(211, bounce.ID);
+        Assert.Equal("gunimg/gun3_2", bounce.GunUIImgPath);
 
         // Every level and star of every gun has its row.
         for (int gun = 1; gun <= 6; gun++)
