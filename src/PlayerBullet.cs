@@ -50,6 +50,10 @@ public class PlayerBullet : MonoBehaviour
         Singleton<ObjectPool>.me.DestoryObject(gameObject);
     }
 
+    /// <summary>
+    /// An effect that hits in its turn (the rocket's blast) rolls its double hit anew, as
+    /// BounceBulletBig's enemy effect does.
+    /// </summary>
     protected void Bomb(string effect)
     {
         if (string.IsNullOrEmpty(effect))
@@ -59,6 +63,11 @@ public class PlayerBullet : MonoBehaviour
         tempScale = Random.Range(1f, 1.3f);
         tempEffect = Singleton<ObjectPool>.me.InstancePrefab(effect, transform.position);
         tempEffect.transform.localScale = new Vector3(tempScale, tempScale, tempScale);
+        HitCtrl hitCtrl = tempEffect.GetComponent<HitCtrl>();
+        if (hitCtrl != null)
+        {
+            hitCtrl.Init();
+        }
     }
 
     /// <summary>
