@@ -180,7 +180,9 @@ public static class E_BulletID
 /// <summary>
 /// Event ids of TunerEventMgr. One id space: the listeners in Condition1-6 use the literal numbers
 /// 0 (gun normal attack), 2 (enemy hit), 3 (enemy died), 4 (double hit), 5, 7 and 10 (collection),
-/// and Effect5 raises 9, so the ids below that nobody listens to stay clear of those.
+/// and Effect5 raises 9, so the ids below that nobody listens to stay clear of those. A gun's
+/// normal attack is raised as it fires, before each bullet exists (Weapon's onBeforeFire, the bow's
+/// FireBullet), so a stone skill on firing (Condition5) may still change that shot's bullet.
 /// </summary>
 public static class E_TunerEvent
 {
@@ -198,13 +200,13 @@ public static class TunerEvent
 {
     public const int EVENT_ENEMYDIE = TunerEventType.EnemyDied;
     public const int EVENT_DOUBLEHIT = 4;
-    public const int onBeforeFire = 11;
+    public const int onBeforeFire = E_TunerEvent.Gun_NormalAttack;
     public const int onAfterFire = 12;
 }
 
 public static class EventID
 {
     public const int PlayerJump = E_TunerEvent.Player_Jump;
-    public const int FireBullet = 13;
+    public const int FireBullet = E_TunerEvent.Gun_NormalAttack;
     public const int FireBulletEnd = 14;
 }

@@ -8,11 +8,21 @@ using Xunit;
 /// <summary>A battle entered as a returning player does, and a player's way through its rooms.</summary>
 public abstract class Battle : GameBoot
 {
-    protected void EnterBattle(int level, int gunLevel = 1)
+    protected void EnterBattle(int level, int gunLevel = 1, int gun = 1, int stone = 0)
     {
         EnterPastFirstStart();
         typeof(GUtil).GetField("random", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, new System.Random(3));
         Datapool.me.SetGunLevel(1, gunLevel);
+        if (stone != 0)
+        {
+            // The gun at three stars opens its support socket; the stone goes in as the jewel page puts it.
+            Datapool.me.SetGunHave(gun);
+            Datapool.me.SetGunStar(gun, 3);
+            Datapool.me.SelectGunId = gun;
+            Datapool.me.AddPackageItem(E_PackageType.stone, stone, 1);
+            Do("click Startup.OpenSelectUI", "wait 3", "click UI_GunItem[" + (gun - 1) + "].Click", "wait 1", "click UpGradePage.OpenSetJewelPage",
+                "click StoneItem[3].OnClick", "click EquipmentSetJewel.BtnEquipStone", "wait 1.5");
+        }
         Do("click Startup.StartGame " + level, "wait 1");
     }
 
@@ -118,6 +128,36 @@ public class BattleTests : Battle
         hit.IsDouble = true;
         enemy.Hit(shot.GetComponent<BoxCollider2D>());
         Assert.Equal(30 - 22.5f * 20 / 22, enemy.Hp, 3);
+    }
+
+    [Fact]
+    public void TheBounceGunsSupportStoneFiresOnFiringAndTurnsTheBallGiant()
+    {
+        EnterBattle(1, gun: 3, stone: 1203040502);
+        for (int i = 0; i < 10 && Datapool.me.SkillFix_CommonBulletNumber == 0; i++)
+        {
+            Player.me.Fire();
+            Engine.Run(0.45f);
+        }
+        Assert.Equal(5, Datapool.me.SkillFix_CommonBulletNumber);
+        Assert.NotNull(UnityEngine.Object.FindObjectOfType<BounceBulletBig>());
+    }
+
+    [Fact]
+    public void TheRocketBlastsDoubleHitFiresTheRocketStone()
+    {
+        EnterBattle(12, gun: 4, stone: 1204040501);
+        var enemy = GUtil.InstancePrefab("enemy/1_1/1_1", Vector3.zero).GetComponent<Enemy>();
+        Engine.Step();
+        for (int i = 0; i < 20 && Datapool.me.SkillFix_DamageFix == 0; i++)
+        {
+            enemy.Hp = 1000000;
+            enemy.transform.position = Player.me.currentWeapon.FireList[0].position + new Vector3(2, 0, 0);
+            Player.me.AttrData.DoubleHitRate = 1;
+            Player.me.Fire();
+            Engine.Run(0.6f);
+        }
+        Assert.Equal(0.25f, Datapool.me.SkillFix_DamageFix, 3);
     }
 
     [Fact]
