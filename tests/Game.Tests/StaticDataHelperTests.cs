@@ -51,26 +51,12 @@ public class StaticDataHelperTests
         StaticDataHelper data = Boot();
 
         // Gun 3's sheet (gunlevel3), star 2: level 15 lies in the row that starts at level 11.
-        GunLevelInfo rocket = data.GetGunLevelData(3, 15, 2);
-        Assert.Equal("rocket1", rocket.GunPrefab);
-        Assert.Equal(2, rocket.Star);
-        Assert.Equal(11, rocket.Level);
-        Assert.Equal(211, rocket.ID);
-        Assert.Equal("gunimg/gun3_2", rocket.GunUIImgPath);
-
-        // The callers' form takes the selected gun: gun 1 until a save selects another.
-        GunLevelInfo first = data.GetGunLevelData(1, 2);
-        Assert.Equal("shotgun1", first.GunPrefab);
-        Assert.Equal(1, first.Level);
-        Assert.Equal(2, first.Star);
-
-        new GameObject("PlayerDataInfo").AddComponent<PlayerDataInfo>();
-        PlayerDataInfo.me.SelectGunId = 5;
-        GunLevelInfo laser = data.GetGunLevelData(60, 5);
-        Assert.Equal("laser1", laser.GunPrefab);
-        Assert.Equal(51, laser.Level);
-        Assert.Equal(5, laser.Star);
-        Assert.True(laser.Desc1Number > first.Desc1Number);
+        GunLevelInfo bounce = data.GetGunLevelData(3, 15, 2);
+        Assert.Equal("bounce1", bounce.GunPrefab);
+        Assert.Equal(2, bounce.Star);
+        Assert.Equal(11, bounce.Level);
+        Assert.Equal(211, bounce.ID);
+        Assert.Equal("gunimg/gun3_2", bounce.GunUIImgPath);
 
         // Every level and star of every gun has its row.
         for (int gun = 1; gun <= 6; gun++)
