@@ -144,6 +144,22 @@ public class BattleTests : Battle
     }
 
     [Fact]
+    public void TheBoomerangSpendsAUnitAShotAndGetsItBackWhenItsBallReturns()
+    {
+        EnterPastFirstStart();
+        Datapool.me.SetGunHave(6);
+        Datapool.me.SelectGunId = 6;
+        Do("click Startup.StartGame 1", "wait 1");
+        var magazine = Player.me.currentWeapon.GetComponent<boomerangRold>();
+        Player.me.Fire();
+        Player.me.Fire();
+        Assert.Equal(magazine.MaxNumber - 2, magazine.CurrentNumber);
+        Engine.Run(2);
+        Assert.Equal(magazine.MaxNumber, magazine.CurrentNumber);
+        Assert.Null(UnityEngine.Object.FindObjectOfType<BoomerangBullet>());
+    }
+
+    [Fact]
     public void TheRocketBlastsDoubleHitFiresTheRocketStone()
     {
         EnterBattle(12, gun: 4, stone: 1204040501);
