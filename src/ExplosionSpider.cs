@@ -102,7 +102,7 @@ public class ExplosionSpider : MonoBehaviour {
   void DoExplosion()
   {
     GUtil.playSound("explosion");
-    Singleton<ObjectPool>.me.InstancePrefab("effect/explosion",transform.position,Quaternion.Euler(0,0,0));
+    Singleton<ObjectPool>.me.InstancePrefab("effect/explosion",transform.position,Quaternion.Euler(0,0,0)).GetComponent<EnemyGet>().enemy = GetComponent<Enemy>();
     // Death is handled by whichever component on this object takes the Die message.
     gameObject.SendMessage("Die",null);
   }

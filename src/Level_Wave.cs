@@ -106,6 +106,10 @@ public class Level_Wave : Room
             
             tempWave.CreatorList[i].Begin();
         }
+        for (int i = 0; i < tempWave.ShellList.Count; i++)
+        {
+            tempWave.ShellList[i].Begin();
+        }
     }
 
     public override void OnEnemyDie()
