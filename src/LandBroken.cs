@@ -35,7 +35,7 @@ public class LandBroken : MonoBehaviour
     {
 
         Destroy(gameObject);
-        tempEffect = Singleton<ObjectPool>.me.InstancePrefab("broken", transform.position, Quaternion.Euler(0, 0, 0));
+        tempEffect = Singleton<ObjectPool>.me.InstancePrefab("effect/broken", transform.position, Quaternion.Euler(0, 0, 0));
 
     }
 
