@@ -24,14 +24,7 @@ namespace StandIn
             finally { Engine.assetBuilding--; }
             root.isAsset = true;
             root.name = source.name + "(Clone)";
-
-            Func<Object, Object> remap = o => map.TryGetValue(o, out Object c) ? c : o;
-            foreach (KeyValuePair<Component, Component> p in pairs)
-            {
-                if (p.Key is Behaviour b) ((Behaviour)p.Value).enabled = b.enabled;
-                try { Serialization.CopyFields(p.Key, p.Value, remap); }
-                catch (Exception e) { Engine.Log("Warning: Instantiate could not copy " + p.Key.GetType().Name + ": " + e.Message); }
-            }
+            CopyComponents(map, pairs);
             AddToScene(root);
 
             Transform t = root.tf;
@@ -48,6 +41,27 @@ namespace StandIn
             foreach (KeyValuePair<Component, Component> p in pairs)
                 if (!p.Value.awoken && !p.Value.destroyed) Placeholders.Fill(p.Value);
             return original is GameObject ? root : map[original];
+        }
+
+        /// <summary>A copy of a prefab inside another prefab's description (a nested prefab): a template, kept out of the scene.</summary>
+        internal static GameObject Template(GameObject source, Transform parent)
+        {
+            var map = new Dictionary<Object, Object>(ReferenceEqualityComparer.Instance);
+            var pairs = new List<KeyValuePair<Component, Component>>();
+            GameObject root = CloneTree(source, parent, map, pairs);
+            CopyComponents(map, pairs);
+            return root;
+        }
+
+        static void CopyComponents(Dictionary<Object, Object> map, List<KeyValuePair<Component, Component>> pairs)
+        {
+            Func<Object, Object> remap = o => map.TryGetValue(o, out Object c) ? c : o;
+            foreach (KeyValuePair<Component, Component> p in pairs)
+            {
+                if (p.Key is Behaviour b) ((Behaviour)p.Value).enabled = b.enabled;
+                try { Serialization.CopyFields(p.Key, p.Value, remap); }
+                catch (Exception e) { Engine.Log("Warning: Instantiate could not copy " + p.Key.GetType().Name + ": " + e.Message); }
+            }
         }
 
         static GameObject CloneTree(GameObject source, Transform parent, Dictionary<Object, Object> map, List<KeyValuePair<Component, Component>> pairs)

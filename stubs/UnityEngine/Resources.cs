@@ -1,7 +1,8 @@
 // Stand-in for the engine's Resources: loads the plain files under StandIn.Engine.ResourcesRoot (path without
 // extension): <path>.json with "$type" is a data asset, other <path>.json a prefab description (a template
 // kept out of the scene; Instantiate clones it), any other file a TextAsset. A path with no file gives a blank
-// placeholder of the asked type, named after the path's last segment. Loaded assets are cached per path.
+// placeholder of the asked type, named after the path's last segment. Loaded assets are cached per path. A node of
+// a description may name a "prefab" (a nested prefab): it is that prefab's copy, with the node's values over it.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -139,9 +140,13 @@ namespace UnityEngine
 
         static GameObject Node(JsonData d, Transform parent, string defaultName, List<(Component, JsonData, GameObject)> fills)
         {
-            var go = new GameObject(d.ContainsKey("name") ? (string)d["name"] : defaultName);
+            // A node naming a "prefab" is that prefab's copy (a nested prefab), its own values set over it.
+            GameObject inner = d.ContainsKey("prefab") ? Description((string)d["prefab"]) : null;
+            if (d.ContainsKey("prefab") && inner == null) Engine.Log("Error: prefab " + defaultName + ": no prefab " + (string)d["prefab"]);
+            var go = inner != null ? Cloner.Template(inner, parent) : new GameObject(defaultName);
+            if (d.ContainsKey("name")) go.name = (string)d["name"];
             if (parent == null) go.isAsset = true;
-            else { go.tf.parentT = parent; parent.children.Add(go.tf); }
+            else if (inner == null) { go.tf.parentT = parent; parent.children.Add(go.tf); }
             if (d.ContainsKey("tag")) go.tag = (string)d["tag"];
             if (d.ContainsKey("layer")) go.layer = (int)d["layer"];
             if (d.ContainsKey("active")) go.selfActive = (bool)d["active"];
