@@ -2,15 +2,18 @@ using UnityEngine;
 
 /// <summary>
 /// The boomerang gun's ball (gun 6, E_BulletID.F_Langzi). It flies out, turns back at the first
-/// enemy or wall it meets and comes back to the player. A shot spends one unit of the gun's
-/// magazine; the shot's last ball (the one the weapon sends "OnFire") gives it back on reaching the
-/// player (boomerangRold.AddNumber: "once a unit comes back").
+/// enemy or wall it meets (or after turnAfter seconds when it meets nothing) and comes back to the
+/// player. A shot spends one unit of the gun's magazine; the shot's last ball (the one the weapon
+/// sends "OnFire") gives it back on reaching the player (boomerangRold.AddNumber: "once a unit
+/// comes back").
 /// </summary>
 public class BoomerangBullet : PlayerBullet
 {
     Bullet bullet;
     bool back;
     bool carriesUnit;
+    float turnTime;
+    public float turnAfter = 1f;
 
     void Awake()
     {
@@ -21,6 +24,7 @@ public class BoomerangBullet : PlayerBullet
     {
         back = false;
         carriesUnit = false;
+        turnTime = Time.time + turnAfter;
     }
 
     void OnFire()
@@ -44,6 +48,7 @@ public class BoomerangBullet : PlayerBullet
     {
         if (!back)
         {
+            back = Time.time >= turnTime;
             return;
         }
         Vector3 toPlayer = Player.me.transform.position - transform.position;

@@ -24,21 +24,24 @@ public class Boss1_Fire1_Bullet : MonoBehaviour {
     public void WallBomb(Collider2D other) {
         Debug.Log(1111);
     Singleton<ObjectPool>.me.InstancePrefab(WallBombEffect, transform.position);
-        Bullet bullet = Singleton<ObjectPool>.me.InstancePrefab(WallBombBullet,transform.position).GetComponent<Bullet>();
-        bullet.direction = Vector3.up;
-        // The first burst bullet takes the owning enemy from this bullet's EnemyGet, so its hits
+        // Every burst bullet takes the owning enemy from this bullet's EnemyGet, so its hits
         // are credited to that enemy.
-        bullet.GetComponent<EnemyGet>().enemy = GetComponent<EnemyGet>().enemy;
-        Singleton<ObjectPool>.me.InstancePrefab(WallBombBullet, transform.position).GetComponent<Bullet>().direction = -Vector3.up;
-        Singleton<ObjectPool>.me.InstancePrefab(WallBombBullet, transform.position).GetComponent<Bullet>().direction = -Vector3.left;
-        Singleton<ObjectPool>.me.InstancePrefab(WallBombBullet, transform.position).GetComponent<Bullet>().direction = (Vector3.left);
-        Singleton<ObjectPool>.me.InstancePrefab(WallBombBullet, transform.position).GetComponent<Bullet>().direction = new Vector3(1, 1, 0);
-        Singleton<ObjectPool>.me.InstancePrefab(WallBombBullet, transform.position).GetComponent<Bullet>().direction = new Vector3(1, 1, 0);
-        Singleton<ObjectPool>.me.InstancePrefab(WallBombBullet, transform.position).GetComponent<Bullet>().direction = new Vector3(-1, -1, 0);
-        Singleton<ObjectPool>.me.InstancePrefab(WallBombBullet, transform.position).GetComponent<Bullet>().direction = new Vector3(1, -1, 0);
-        Singleton<ObjectPool>.me.InstancePrefab(WallBombBullet, transform.position).GetComponent<Bullet>().direction = new Vector3(1, 1, 0);
+        Burst(Vector3.up);
+        Burst(-Vector3.up);
+        Burst(-Vector3.left);
+        Burst(Vector3.left);
+        Burst(new Vector3(1, 1, 0));
+        Burst(new Vector3(1, 1, 0));
+        Burst(new Vector3(-1, -1, 0));
+        Burst(new Vector3(1, -1, 0));
+        Burst(new Vector3(1, 1, 0));
       // Returned to the pool last, because its position is read by every spawn above.
       Singleton<ObjectPool>.me.DestoryObject(gameObject);
+    }
+    void Burst(Vector3 direction) {
+        Bullet bullet = Singleton<ObjectPool>.me.InstancePrefab(WallBombBullet, transform.position).GetComponent<Bullet>();
+        bullet.direction = direction;
+        bullet.GetComponent<EnemyGet>().enemy = GetComponent<EnemyGet>().enemy;
     }
  
   

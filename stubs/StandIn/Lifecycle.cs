@@ -131,6 +131,8 @@ namespace StandIn
 
         static void Disable(Component c)
         {
+            // As in the engine, a body taken out of the simulation starts at rest when it comes back.
+            if (c is Rigidbody2D body) { body.velocity = Vector2.zero; body.force = Vector2.zero; }
             if (c is MonoBehaviour mb) Coroutines.StopAll(mb);
             if (!c.enabledCalled) return;
             c.enabledCalled = false;

@@ -88,26 +88,57 @@ public class BattleTests : Battle
     }
 
     [Fact]
-    public void TheBossChangesPhaseByHpAndItsDeathWinsTheLevel()
+    public void TheBossIsAnnouncedChangesPhaseByHpItsFireBallsBurstIntoItsOwnBulletsAndItsDeathWinsTheLevel()
     {
-        EnterBattle(5, 51);
-        ClearRoom();
-        WalkThroughDoor();
-        ClearRoom();
-        WalkThroughDoor();
-        bool second = false, shut = false, third = false;
-        ClearRoom(() =>
+        var log = new System.IO.StringWriter();
+        System.IO.TextWriter console = Console.Out;
+        Console.SetOut(log);
+        bool second = false, shut = false, third = false, announced;
+        var owners = new System.Collections.Generic.HashSet<Enemy>();
+        float burstHurt = 0, bulletHurt = 0, doubled = 0;
+        try
         {
-            Enemy boss = UnityEngine.Object.FindObjectsOfType<Enemy>().FirstOrDefault(e => e.IsBoss);
-            if (boss == null) return;
-            second |= boss.GetComponent<Boss1_2>().enabled && !boss.GetComponent<Boss1_1>().enabled;
-            shut |= second && !boss.IsCanHit;
-            third |= boss.GetComponent<Boss1_3>().enabled && !boss.GetComponent<Boss1_2>().enabled;
-        });
+            EnterBattle(5, 51);
+            ClearRoom();
+            WalkThroughDoor();
+            ClearRoom();
+            WalkThroughDoor();
+            // The boss warning shows, and its animation plays its sound.
+            announced = UnityEngine.Object.FindObjectsOfType<AudioSource>().Any(a => a.name == "sound/boss1");
+            ClearRoom(() =>
+            {
+                Enemy boss = UnityEngine.Object.FindObjectsOfType<Enemy>().FirstOrDefault(e => e.IsBoss);
+                if (boss == null) return;
+                second |= boss.GetComponent<Boss1_2>().enabled && !boss.GetComponent<Boss1_1>().enabled;
+                shut |= second && !boss.IsCanHit;
+                third |= boss.GetComponent<Boss1_3>().enabled && !boss.GetComponent<Boss1_2>().enabled;
+                EnemyGet[] burst = UnityEngine.Object.FindObjectsOfType<EnemyGet>().Where(g => g.name.StartsWith("beewithgunbullet")).ToArray();
+                owners.UnionWith(burst.Select(g => g.enemy));
+                if (burstHurt == 0 && burst.Length > 0)
+                {
+                    // One of them is put on the player, whose shield takes the hit.
+                    Engine.Run(1);
+                    Player.me.Shield = 100000;
+                    burst[burst.Length - 1].transform.position = Player.me.transform.position;
+                    Engine.Step();
+                    burstHurt = 100000 - Player.me.Shield;
+                    bulletHurt = boss.data.BulletAttack * (1 - Player.me.AttrData.DamageReduction);
+                    doubled = bulletHurt * boss.data.DoubleAttackNumber;
+                }
+            });
+        }
+        finally
+        {
+            Console.SetOut(console);
+        }
 
+        Assert.True(announced);
         Assert.True(second && shut && third);
         Assert.Equal(1, Datapool.me.TempKillBoss);
         Assert.Equal(5, PlayerDataInfo.me.PassLevelNumber);
+        Assert.DoesNotContain("Exception", log.ToString());
+        Assert.True(owners.Single().IsBoss);
+        Assert.Contains(burstHurt, new float[] { (int)bulletHurt, (int)doubled });
     }
 
     [Fact]
@@ -143,13 +174,19 @@ public class BattleTests : Battle
         Assert.NotNull(UnityEngine.Object.FindObjectOfType<BounceBulletBig>());
     }
 
+    /// <summary>Level 1 with that gun owned and selected.</summary>
+    void EnterLevelOneWith(int gun)
+    {
+        EnterPastFirstStart();
+        Datapool.me.SetGunHave(gun);
+        Datapool.me.SelectGunId = gun;
+        Do("click Startup.StartGame 1", "wait 1");
+    }
+
     [Fact]
     public void TheBoomerangSpendsAUnitAShotAndGetsItBackWhenItsBallReturns()
     {
-        EnterPastFirstStart();
-        Datapool.me.SetGunHave(6);
-        Datapool.me.SelectGunId = 6;
-        Do("click Startup.StartGame 1", "wait 1");
+        EnterLevelOneWith(6);
         var magazine = Player.me.currentWeapon.GetComponent<boomerangRold>();
         Player.me.Fire();
         Player.me.Fire();
@@ -157,6 +194,44 @@ public class BattleTests : Battle
         Engine.Run(2);
         Assert.Equal(magazine.MaxNumber, magazine.CurrentNumber);
         Assert.Null(UnityEngine.Object.FindObjectOfType<BoomerangBullet>());
+    }
+
+    [Fact]
+    public void ABoomerangBallFiredOutOfAnOpenDoorTurnsBackAndTheMagazineFillsAgain()
+    {
+        EnterLevelOneWith(6);
+        ClearRoom();
+        var magazine = Player.me.currentWeapon.GetComponent<boomerangRold>();
+        Engine.Run(3);
+        Player.me.transform.position = LevelManager.me.door_right.transform.position - new Vector3(1, 0, 0);
+        for (int i = 0; i < 3; i++)
+        {
+            Player.me.Fire();
+            Engine.Run(0.5f);
+        }
+        Assert.True(magazine.CurrentNumber < magazine.MaxNumber);
+        Engine.Run(3);
+        Assert.Equal(magazine.MaxNumber, magazine.CurrentNumber);
+        Assert.Null(UnityEngine.Object.FindObjectOfType<BoomerangBullet>());
+    }
+
+    [Fact]
+    public void AnArrowBackFromThePoolFliesAsTheFirstDid()
+    {
+        EnterLevelOneWith(2);
+        Func<Rigidbody2D> shoot = () =>
+        {
+            Player.me.Fire();
+            Engine.Step();
+            return UnityEngine.Object.FindObjectsOfType<BowBullet>().Last().GetComponent<Rigidbody2D>();
+        };
+        Rigidbody2D first = shoot();
+        Vector2 start = first.velocity;
+        Engine.Run(4);
+        Rigidbody2D again = shoot();
+
+        Assert.Same(first, again);
+        Assert.Equal(start, again.velocity);
     }
 
     [Fact]

@@ -5,10 +5,13 @@ using Xunit;
 public class HudTests : Battle
 {
     [Fact]
-    public void TheBattlePageShowsTheHpFallingWhenThePlayerIsHit()
+    public void TheBattlePageShowsTheHpFallingWhenThePlayerIsHitAndItsPopupStaysPut()
     {
         EnterBattle(1);
         Assert.Equal("100 / 100", Get("text_hp.txt.text"));
+        // Popup follows a target that no code sets: it stays where it is.
+        Transform popup = Object.FindObjectOfType<Popup>().transform;
+        Vector3 at = popup.position;
         Player.me.Shield = 0;
         Player.me.HitEnemy(GUtil.InstancePrefab("enemy/1_1/1_1", new Vector3(0, 50, 0)).GetComponent<Collider2D>());
         Do("wait 0.2");
@@ -16,5 +19,6 @@ public class HudTests : Battle
         Assert.True(Player.me.Hp < 100);
         Assert.Equal(Player.me.Hp + " / 100", Get("text_hp.txt.text"));
         Assert.Equal(Player.me.Hp / 100f, (float)Get("image_hp.img.fillAmount"), 3);
+        Assert.Equal(at, popup.position);
     }
 }

@@ -83,12 +83,35 @@ public class RoomKindsTests : Battle
         Enemy spider = GUtil.InstancePrefab("enemy/8_1/8_1", new Vector3(-3.8f, 0, 0)).GetComponent<Enemy>();
         Engine.Run(4.1f);
         EnemyGet blast = Object.FindObjectsOfType<EnemyGet>().Single(g => g.name.StartsWith("explosion"));
-        float life = Player.me.Hp + Player.me.Shield;
+        Player.me.Shield = 100000;
         Player.me.transform.position = blast.transform.position;
         Engine.Run(0.2f);
 
         Assert.False(spider.IsAlive);
         Assert.Same(spider, blast.enemy);
-        Assert.True(Player.me.Hp + Player.me.Shield < life);
+        float hurt = spider.data.BulletAttack * (1 - Player.me.AttrData.DamageReduction);
+        Assert.Contains(100000 - Player.me.Shield, new float[] { (int)hurt, (int)(hurt * spider.data.DoubleAttackNumber) });
+    }
+    [Fact]
+    public void ARoomsScreenBombHurtsTheEnemiesOnScreenAndItsGunPickupChangesTheGun()
+    {
+        EnterBattle(4);
+        Item bomb = Object.FindObjectsOfType<Item>().Single(i => i.ItemName == "item4");
+        Engine.Run(3);
+        // The camera shows the middle of the room (x ±2.8, y ±5): the enemies there are hurt, the others not.
+        Enemy[] live = Object.FindObjectsOfType<Enemy>().Where(e => e.IsAlive && e.IsCanHit).ToArray();
+        float[] hp = live.Select(e => e.Hp).ToArray();
+        Player.me.transform.position = bomb.transform.position;
+        Engine.Step();
+        var hurt = live.Zip(hp).Where(p => p.First.Hp < p.Second).Select(p => p.First).ToArray();
+        Assert.NotEmpty(hurt);
+        Assert.All(live, e => Assert.Equal(Mathf.Abs(e.transform.position.x) < 2.8f && Mathf.Abs(e.transform.position.y) < 5, hurt.Contains(e)));
+
+        EnterBattle(33);
+        WeaponItem gun = Object.FindObjectOfType<WeaponItem>();
+        Player.me.transform.position = gun.transform.position;
+        Engine.Step();
+        Assert.Equal("bounce1", gun.WeaponName);
+        Assert.StartsWith("bounce1", Player.me.currentWeapon.name);
     }
 }
