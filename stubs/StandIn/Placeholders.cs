@@ -27,6 +27,8 @@ namespace StandIn
                     : ft.IsGenericType && ft.GetGenericTypeDefinition() == typeof(List<>) ? ft.GetGenericArguments()[0] : null;
                 if (!typeof(Object).IsAssignableFrom(et ?? ft)) continue;
                 if (Named(Engine.NoPlaceholders, c, f)) continue;
+                // A hidden field shows nothing to wire in the editor: the scene leaves it empty.
+                if (f.GetCustomAttribute<HideInInspector>() != null) continue;
                 object value = f.GetValue(c);
                 // A scene object whose own values the code reads is described in Resources/scene/<Type>.<field>
                 // (a folder of descriptions, one an element, for an array or list).

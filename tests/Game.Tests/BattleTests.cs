@@ -70,6 +70,10 @@ public class BattleTests : Battle
             + d.DropPartList.Count + d.DropStonePackageIndexList.Count + d.DropGlassPackageIndexList.Count
             + d.DropSaveCoverPackageIndexList.Count + d.DropClosingPackageIndexList.Count > 0);
         Assert.Equal(coin + d.LevelDrop_CoinNumber, d.Coin);
+        // The battle's music plays, and so did a kill's sound (Enemy.DieSoundId 7).
+        Assert.Equal("bg1", SoundManager.Me.bgm_current.clip.name);
+        Assert.True(SoundManager.Me.bgm_current.isPlaying);
+        Assert.Contains(SoundManager.Me.GetComponentsInChildren<AudioSource>(), a => a.name == "sound/7");
     }
 
     [Fact]

@@ -93,19 +93,18 @@ public class RoomKindsTests : Battle
         Assert.Contains(100000 - Player.me.Shield, new float[] { (int)hurt, (int)(hurt * spider.data.DoubleAttackNumber) });
     }
     [Fact]
-    public void ARoomsScreenBombHurtsTheEnemiesOnScreenAndItsGunPickupChangesTheGun()
+    public void ARoomsScreenBombHurtsEveryEnemyOfTheRoomAndItsGunPickupChangesTheGun()
     {
         EnterBattle(4);
         Item bomb = Object.FindObjectsOfType<Item>().Single(i => i.ItemName == "item4");
         Engine.Run(3);
-        // The camera shows the middle of the room (x ±2.8, y ±5): the enemies there are hurt, the others not.
+        // The camera shows the whole room: an enemy near a wall, the floor or the top is hurt too.
         Enemy[] live = Object.FindObjectsOfType<Enemy>().Where(e => e.IsAlive && e.IsCanHit).ToArray();
+        Assert.Contains(live, e => Mathf.Abs(e.transform.position.x) > 2.8f || Mathf.Abs(e.transform.position.y) > 5);
         float[] hp = live.Select(e => e.Hp).ToArray();
         Player.me.transform.position = bomb.transform.position;
         Engine.Step();
-        var hurt = live.Zip(hp).Where(p => p.First.Hp < p.Second).Select(p => p.First).ToArray();
-        Assert.NotEmpty(hurt);
-        Assert.All(live, e => Assert.Equal(Mathf.Abs(e.transform.position.x) < 2.8f && Mathf.Abs(e.transform.position.y) < 5, hurt.Contains(e)));
+        Assert.All(live.Zip(hp), p => Assert.True(p.First.Hp < p.Second, p.First.name + p.First.transform.position));
 
         EnterBattle(33);
         WeaponItem gun = Object.FindObjectOfType<WeaponItem>();

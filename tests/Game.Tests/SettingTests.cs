@@ -1,4 +1,6 @@
+using UnityEngine;
 using System.IO;
+using System.Linq;
 using UnityEngine.UI;
 using Xunit;
 
@@ -24,15 +26,21 @@ public class SettingTests : GameBoot
     }
 
     [Fact]
-    public void SoundOffSilencesTheMusicAndOnRestoresIt()
+    public void TheMusicPlaysAndSoundOffSilencesItAndTheNextSoundAndOnRestoresThem()
     {
-        StartAndEnter();
-        Do("click Startup.OpenSettingPage", "wait 1", "click UI_Setting.SoundSetting");
+        EnterPastFirstStart();
+        Assert.True(SoundManager.Me.bgm1.isPlaying);
+        Assert.Equal("bg", SoundManager.Me.bgm1.clip.name);
+        Do("click Startup.OpenSettingPage", "wait 1", "click UI_Setting.SoundSetting", "click Startup.playSound 4");
         Assert.Equal(0, Datapool.me.SoundSwitch);
         Assert.Equal(0f, SoundManager.Me.bgm1.volume);
+        AudioSource pick = SoundManager.Me.GetComponentsInChildren<AudioSource>().Single(a => a.name == "sound/4");
+        Assert.True(pick.isPlaying);
+        Assert.Equal(0f, pick.volume);
 
-        Do("click UI_Setting.SoundSetting");
+        Do("click UI_Setting.SoundSetting", "click Startup.playSound 4");
         Assert.Equal(1f, SoundManager.Me.bgm1.volume);
+        Assert.Equal(1f, pick.volume);
     }
 
     [Fact]
