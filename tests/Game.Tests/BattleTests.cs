@@ -8,7 +8,7 @@ using Xunit;
 /// <summary>A battle entered as a returning player does, and a player's way through its rooms.</summary>
 public abstract class Battle : GameBoot
 {
-    protected void EnterBattle(int level, int gunLevel = 1, int gun = 1, int stone = 0)
+    protected void EnterBattle(int level, int gunLevel = 1, int gun = 1, int stone = 0, bool throughLevelSelect = false)
     {
         EnterPastFirstStart();
         typeof(GUtil).GetField("random", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, new System.Random(3));
@@ -23,7 +23,12 @@ public abstract class Battle : GameBoot
             Do("click Startup.OpenSelectUI", "wait 3", "click UI_GunItem[" + (gun - 1) + "].Click", "wait 1", "click UpGradePage.OpenSetJewelPage",
                 "click StoneItem[3].OnClick", "click EquipmentSetJewel.BtnEquipStone", "wait 1.5");
         }
-        Do("click Startup.StartGame " + level, "wait 1");
+        if (throughLevelSelect)
+        {
+            PlayerDataInfo.me.PassLevelNumber = level - 1;
+            Do("click Startup.NewStartGame", "wait 6", "click RegioSelect.Btn_RegioSelect", "click LevelItem[" + (level - 1) + "].Btn_OpenLevelDetailPage");
+        }
+        Do(throughLevelSelect ? "click LevelDetail.StartGame" : "click Startup.StartGame " + level, "wait 1");
     }
 
     /// <summary>Until the room is cleared: each live enemy is put above the player, who fires; drops are walked over.</summary>

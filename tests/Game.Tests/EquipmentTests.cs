@@ -20,7 +20,7 @@ public class EquipmentTests : GameBoot
     [Fact]
     public void WearingGlassesRaisesCritUntilTakenOff()
     {
-        StartAndEnter();
+        EnterPastFirstStart();
         Datapool.me.AddPackageItem(E_PackageType.glasses, 30202000, 1);
         float before = Datapool.me.GetPlayerAttribute().DoubleHitRate;
         OpenBag("Btn_Glass");
@@ -37,7 +37,7 @@ public class EquipmentTests : GameBoot
     [Fact]
     public void SellingPaysTheItemsCoinAndFreesItsSlot()
     {
-        StartAndEnter();
+        EnterPastFirstStart();
         Datapool.me.AddPackageItem(E_PackageType.glasses, 30202000, 1);
         OpenBag("Btn_Glass");
         Do("click EquimentItem[0].OnClick", "click EquipmentPage.Btn_ShowSellDialog", "click EquipmentPage.BtnSell", "wait 1");
@@ -112,7 +112,7 @@ public class EquipmentTests : GameBoot
     [Fact]
     public void ThePartsBagShowsStacksThenTheUpgradeParts()
     {
-        StartAndEnter();
+        EnterPastFirstStart();
         Datapool.me.AddPackageItem(E_PackageType.part, 2000001, 5);
         OpenBag("Btn_Other");
         Do("click PartBagItem[1].OnClick");

@@ -95,7 +95,7 @@ public class RoomKindsTests : Battle
     [Fact]
     public void ARoomsScreenBombHurtsEveryEnemyOfTheRoomAndItsGunPickupChangesTheGun()
     {
-        EnterBattle(4);
+        EnterBattle(4, throughLevelSelect: true);
         Item bomb = Object.FindObjectsOfType<Item>().Single(i => i.ItemName == "item4");
         Engine.Run(3);
         // The camera shows the whole room: an enemy near a wall, the floor or the top is hurt too.
