@@ -26,9 +26,10 @@ public abstract class Battle : GameBoot
         if (throughLevelSelect)
         {
             PlayerDataInfo.me.PassLevelNumber = level - 1;
-            Do("click Startup.NewStartGame", "wait 6", "click RegioSelect.Btn_RegioSelect", "click LevelItem[" + (level - 1) + "].Btn_OpenLevelDetailPage");
+            Do("click Startup.NewStartGame", "wait 6", "click RegioSelect.Btn_RegioSelect", "click LevelItem[" + (level - 1) + "].Btn_OpenLevelDetailPage",
+                "click LevelDetail.StartGame", "wait 1");
         }
-        Do(throughLevelSelect ? "click LevelDetail.StartGame" : "click Startup.StartGame " + level, "wait 1");
+        else Do("click Startup.StartGame " + level, "wait 1");
     }
 
     /// <summary>Until the room is cleared: each live enemy is put above the player, who fires; drops are walked over.</summary>
