@@ -55,6 +55,10 @@ public class AchievementItem : MonoBehaviour
 
     public void Init()
     {
+        if (achievement == null)
+        {
+            return;
+        }
         MedalIcon.sprite = Resources.Load<Sprite>(achievement.IconPath);
         AchievementLevelName.text = GUtil.GetLanguageString(achievement.Name);
         AchievementDesc.text = GUtil.GetLanguageString(achievement.Desc);
@@ -96,9 +100,13 @@ public class AchievementItem : MonoBehaviour
     {
         if (achievement == null)
         {
-            // Composes the ID, then re-enters this check, then Init; if the lookup still returns
-            // null the recursion does not stop.
-            OnEnable();
+            // Composes the ID once more; if the lookup still returns null there is nothing to
+            // check.
+            ComposeAchievementId();
+            if (achievement == null)
+            {
+                return;
+            }
         }
 
         int nextNum = achievement.NextLevelNum;
