@@ -159,6 +159,7 @@ public class ChainBullet : PlayerBullet
     public void FindTarget()
     {
         minDistance = 99999;
+        target = null;
         GameObject[] enemys = GameObject.FindGameObjectsWithTag("enemy");
         for (int i = 0; i < enemys.Length; i++)
         {
@@ -170,18 +171,21 @@ public class ChainBullet : PlayerBullet
                     tempenemy = enemys[i].GetComponent<Enemy>();
                     if (tempenemy != null&&tempenemy.IsAlive)
                     {
-                        target = enemys[i];
-                        // Already visited enemies are skipped, but target is still set to them, so
-                        // a fully visited pool can leave target on an old enemy.
-                        if (!targetList.Contains(target))
+                        // Already visited enemies are skipped, so a fully visited pool leaves
+                        // target empty.
+                        if (!targetList.Contains(enemys[i]))
                         {
-                            targetList.Add(target);
-                            targetPos = target.transform.position;
+                            target = enemys[i];
                             minDistance = distance;
                         }
                     }   
                 }
             }
+        }
+        if (target != null)
+        {
+            targetList.Add(target);
+            targetPos = target.transform.position;
         }
     }
     public void OnEnable()
