@@ -9,12 +9,14 @@ public class Coin : MonoBehaviour
     flash flash;
     SpriteRenderer render;
     Color color;
+    Color originalColor;
     public float showtime = 0.16f;
     public float hidetime = 0.16f;
 
     void Awake()
     {
         render = GetComponent<SpriteRenderer>();
+        originalColor = render.color;
     }
 
     void OnEnable()
@@ -24,6 +26,14 @@ public class Coin : MonoBehaviour
         // flashTime (60s).
         Singleton<ObjectPool>.me.DestoryObject(gameObject, destoryTime);
         Invoke("Flash", flashTime);
+    }
+    void OnDisable()
+    {
+        LevelManager.me.OnEnterDoor -= OnEnterDoor;
+        CancelInvoke();
+        if (flash != null) Destroy(flash);
+        render.enabled = true;
+        render.color = originalColor;
     }
     public void OnDestroy()
     {
