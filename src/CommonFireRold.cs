@@ -99,7 +99,7 @@ public class CommonFireRold : MonoBehaviour {
 
     public void StartReload()
     {
-        LastReloadTime = Time.time;
+        LastReloadTime = Time.time - ReloadTime * Player.me.Skill_NextReloadFastRate;
         IsStartReload = true;
         SetArow(0);
     }
