@@ -54,6 +54,8 @@ public class ComposeStone : MonoBehaviour {
 
         NextStoneStar5.SetActive(false);
         CurrentStoneStar5.SetActive(false);
+        CurrentStoneStar.gameObject.SetActive(true);
+        NextStoneStar.gameObject.SetActive(true);
         // The star image fills by quarters for stars 1-4 (1 star = 0.25); 5 stars use a separate
         // object. A 5-star gem has no next version, so both next indicators hide.
         switch (StoneData.Star) {
