@@ -984,9 +984,9 @@ public class Datapool : MonoBehaviour
         int num = GetPackageItemNumber(type, index);
         int equipcoin = 0;
         equipcoin = GetPackageItemData(type, index).equipment.Coin;
-        // The target total is set before the item is deleted, from the sale price read while the
-        // slot still exists.
-        resultCoin = Coin + equipcoin;
+        // The sale amount is queued for the coin animation before the item is deleted, from the
+        // sale price read while the slot still exists.
+        resultCoin += equipcoin;
         isStartLerp = true;
         // GetCoin is the lifetime coin statistic pushed to the leaderboard; it is not the wallet.
         GetCoin += equipcoin;
@@ -998,24 +998,27 @@ public class Datapool : MonoBehaviour
     private bool isStartLerp = false;
     private float timer = 0;
     /// <summary>
-    /// This animates the coin counter after a sale. It adds 3 per frame for 0.5 s, then snaps to
-    /// the exact target, so the final value is always resultCoin.
+    /// This animates the coin counter after a sale. It adds up to 3 per frame for 0.5 s, then adds
+    /// whatever is left, so the wallet always gains the full amount held in resultCoin.
     /// </summary>
     void Update()
     {
         if (isStartLerp)
         {
             timer += Time.deltaTime;
-            if (Coin < resultCoin)
+            if (resultCoin > 0)
             {
-                Coin += 3;
+                int step = Mathf.Min(3, resultCoin);
+                Coin += step;
+                resultCoin -= step;
             }
         }
         if (timer >= 0.5f)
         {
             isStartLerp = false;
             timer = 0;
-            Coin = resultCoin;
+            Coin += resultCoin;
+            resultCoin = 0;
         }
     }
 
@@ -1052,6 +1055,13 @@ public class Datapool : MonoBehaviour
             SetPackageItemStaticID(type, i, itemData.TypeId);
             SetPackageItemLocked(type, i, itemData.Locked);
             SetPackageItemEquip(type, i, itemData.Equiped);
+            SetPackageItemNumber(type, i, GetPackageItemNumber(type, itemData.index));
+            int attrCount = type == E_PackageType.part ? 0 : (type == E_PackageType.stone ? 1 : 5);
+            for (int a = 1; a <= attrCount; a++)
+            {
+                SetPackageItemAttributeType(type, i, a, GetPackageItemAttributeType(type, itemData.index, a));
+                SetPackageItemAttributeNumber(type, i, a, GetPackageItemAttributeNumber(type, itemData.index, a));
+            }
 
         }
 
@@ -1131,7 +1141,7 @@ public class Datapool : MonoBehaviour
                     // adding 5 puts 2 in slot 2 and 3 in a new slot, so the new slot's index is
                     // returned.
                     firstsetidx = i;
-                    return firstsetidx;
+                    break;
                 }
             }
         }
@@ -1285,12 +1295,12 @@ public class Datapool : MonoBehaviour
                     if (numbercount <= 0)
                     {
                         firstsetidx = i;
-                        return firstsetidx;
+                        break;
                     }
                 }
             }
         }
-        // This is only reached when the loops above end without an early return.
+        // This is reached once the item has been added.
         if (type == E_PackageType.part || type == E_PackageType.stone)
         {
             if(OnPartNumChanged!=null)
@@ -1378,7 +1388,14 @@ public class Datapool : MonoBehaviour
                 {
                     canDropNumber = curnumber;
                 }
-                SetPackageItemNumber(type, i, curnumber - canDropNumber);
+                if (curnumber - canDropNumber <= 0)
+                {
+                    DeletePackageItem(type, i);
+                }
+                else
+                {
+                    SetPackageItemNumber(type, i, curnumber - canDropNumber);
+                }
                 numbercount -= canDropNumber;
                 if (numbercount <= 0)
                 {
@@ -1460,7 +1477,7 @@ public class Datapool : MonoBehaviour
     {
         // An empty slot returns null. Callers that pass -1 from a failed GUID lookup rely on this
         // check.
-        if (!GetPackageItemHas(type, index))
+        if (index < 1 || !GetPackageItemHas(type, index))
         {
             return null;
         }

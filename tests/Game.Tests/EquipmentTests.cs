@@ -35,14 +35,15 @@ public class EquipmentTests : GameBoot
     }
 
     [Fact]
-    public void SellingPaysTheItemsCoinAndFreesItsSlot()
+    public void SellingTwoPaysBothItemsCoinsAndFreesTheirSlots()
     {
         EnterPastFirstStart();
-        Datapool.me.AddPackageItem(E_PackageType.glasses, 30202000, 1);
+        Datapool.me.AddPackageItem(E_PackageType.glasses, 30202000, 2);
         OpenBag("Btn_Glass");
-        Do("click EquimentItem[0].OnClick", "click EquipmentPage.Btn_ShowSellDialog", "click EquipmentPage.BtnSell", "wait 1");
+        Do("click EquimentItem[0].OnClick", "click EquipmentPage.Btn_ShowSellDialog", "click EquipmentPage.BtnSell");
+        Do("click EquimentItem[1].OnClick", "click EquipmentPage.Btn_ShowSellDialog", "click EquipmentPage.BtnSell", "wait 1");
 
-        Assert.Equal(510, Datapool.me.Coin);
+        Assert.Equal(520, Datapool.me.Coin);
         Assert.Empty(Datapool.me.GetPackItemList(E_PackageType.glasses));
     }
 

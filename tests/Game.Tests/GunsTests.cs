@@ -46,6 +46,7 @@ public class GunsTests : GameBoot
         Assert.Equal(2, Datapool.me.GetGunStar(2));
         Assert.Equal(600, Datapool.me.Coin);
         Assert.Equal(0, Parts(2001002) + Parts(2000003) + Parts(2000004));
+        Assert.Empty(Datapool.me.GetPackItemList(E_PackageType.part));
     }
 
     [Fact]
