@@ -32,6 +32,7 @@ public class DecomposeStone : MonoBehaviour {
         // Reset on each enable because the 5-star case hides the star image and shows this object
         // instead.
         StoneStar5.SetActive(false);
+        Star.gameObject.SetActive(true);
         StoneInfo = Startup.me.UpGradePage.SetJewelPage.CurrentStone;
         StoneImg.sprite = Resources.Load<Sprite>(StoneInfo.store.IconPath);
         switch (StoneInfo.store.Star) {
