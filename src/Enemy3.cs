@@ -130,7 +130,10 @@ public class Enemy3 : MonoBehaviour {
 
     public void Return()
     {
-        bee.Begin();
+        if (bee)
+        {
+            bee.Begin();
+        }
         anim.SetTrigger("idle");
         // A zero delay still runs ReturnFlap on a later frame, after the idle trigger is set.
         Invoke("ReturnFlap", 0);
