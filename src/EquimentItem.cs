@@ -41,7 +41,7 @@ public class EquimentItem : MonoBehaviour
 
     /// <summary>
     /// Star fill is a quarter per quality level, so quality 3 gives 0.75. Quality 5 hides the bar
-    /// and shows Star5 instead. This does not turn Star back on, and ClearBag only resets
+    /// and shows Star5 instead. Other qualities turn Star back on, and ClearBag only resets
     /// fillAmount.
     /// </summary>
     public void Init(PackageItemData pi, E_PackageType eType)
@@ -51,6 +51,7 @@ public class EquimentItem : MonoBehaviour
         Sprite sprite = Resources.Load<Sprite>(info.equipment.IconPath);
         EquipmentImg.sprite = sprite;
         EquipmentImg.SetNativeSize();
+        Star.gameObject.SetActive(true);
         switch (info.equipment.Quality)
         {
             case 1:
