@@ -163,8 +163,9 @@ public class EquipmentPage : MonoBehaviour
         GunLevelInfo gunLevelInfo = StaticDataHelper.me.GetGunLevelData(gunId, gunLevel, Datapool.me.GetGunStar(gunId)); //根据枪械id从数据库获取枪械属性
         RoleGun.sprite = Resources.Load<Sprite>(gunLevelInfo.GunUIImgPath);
         Star5.SetActive(false);
+        Star.gameObject.SetActive(true);
         // Stars 1 to 4 fill the icon in quarters. Star 5 hides it and shows Star5 instead. Star is
-        // never set active again here, so going from a 5-star gun to a lower one leaves it hidden.
+        // shown again above, so going from a 5-star gun to a lower one shows it.
         switch (star)
         {
             case 1:
