@@ -492,8 +492,8 @@ public class EquipmentSetJewel : MonoBehaviour
             //修改图标状态
             Btn_Lock.transform.Find("Lock_No").gameObject.SetActive(true);
             Btn_Lock.transform.Find("Lock_Yes").gameObject.SetActive(false);
-            //设置溶解按钮为可用状态
-            Btn_Decompose.interactable = true;
+            //未装备时 设置溶解按钮为可用状态
+            Btn_Decompose.interactable = !Datapool.me.GetPackageItemEquip(E_PackageType.stone, CurrentStone.index);
         }
     }
     /// <summary>
