@@ -72,6 +72,7 @@ public class EquippedEquiment : MonoBehaviour
         // Reset first so that a cell reused after a quality-5 item does not keep the five-star
         // object.
         Star5.SetActive(false);
+        Star.gameObject.SetActive(true);
 
         switch (info.equipment.Quality)
         {
