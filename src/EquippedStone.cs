@@ -68,6 +68,7 @@ public class EquippedStone : MonoBehaviour
     public void Init(PackageItemData PackageItemData, Sprite sprite)
     {
         Star5.SetActive(false);
+        Star.gameObject.SetActive(true);
 
         this.info = PackageItemData;
         stoneImg.sprite = sprite;      //赋值图片
