@@ -89,7 +89,10 @@ public class ExampleCustomDataLoader : MonoBehaviour {
 
             // The asset name must be the full project path the asset had when the bundle was
             // built. The as-cast yields null for any other asset type.
-            return AssetBundle.LoadFromFile(bundlePath).LoadAsset(assetName) as EERowDataCollection;
+            var bundle = AssetBundle.LoadFromFile(bundlePath);
+            var data = bundle.LoadAsset(assetName) as EERowDataCollection;
+            bundle.Unload(false);
+            return data;
         }
     }
 }
