@@ -32,9 +32,6 @@ public class Fllow : MonoBehaviour {
 
 	// Use this for initialization
 	void Start () {
-		// Reseeds Unity's global Random with 1. This affects every later Random call in the game,
-		// not just this object.
-		UnityEngine.Random.InitState(1);
 	}
 
 	// Update is called once per frame

@@ -1,5 +1,5 @@
-// Stand-in for the engine's float maths (UnityEngine.Mathf) and its seedable random generator
-// (UnityEngine.Random: int Range excludes max, float Range includes it; InitState reseeds).
+// Stand-in for the engine's float maths (UnityEngine.Mathf) and its random generator
+// (UnityEngine.Random: int Range excludes max, float Range includes it).
 using System;
 
 namespace UnityEngine
@@ -40,9 +40,6 @@ namespace UnityEngine
         {
             StandIn.Engine.Resetting += () => rng = new System.Random();
         }
-
-        /// <summary>Restarts the sequence: the same seed gives the same numbers.</summary>
-        public static void InitState(int seed) { rng = new System.Random(seed); }
 
         /// <summary>A float in 0..1, both ends included.</summary>
         public static float value => (float)(rng.Next(0, 16777217) / 16777216.0);

@@ -23,6 +23,7 @@ public abstract class Battle : GameBoot
             Do("click Startup.OpenSelectUI", "wait 3", "click UI_GunItem[" + (gun - 1) + "].Click", "wait 1", "click UpGradePage.OpenSetJewelPage",
                 "click StoneItem[3].OnClick", "click EquipmentSetJewel.BtnEquipStone", "wait 1.5");
         }
+        SeedRandom();
         if (throughLevelSelect)
         {
             PlayerDataInfo.me.PassLevelNumber = level - 1;
@@ -30,6 +31,14 @@ public abstract class Battle : GameBoot
                 "click LevelDetail.StartGame", "wait 1");
         }
         else Do("click Startup.StartGame " + level, "wait 1");
+    }
+
+    /// <summary>Gives the engine's random numbers the same start in every run, from the way into the battle on.</summary>
+    protected void SeedRandom() => new GameObject("random seed").AddComponent<RandomSeed>();
+
+    class RandomSeed : MonoBehaviour
+    {
+        void Start() => typeof(UnityEngine.Random).GetField("rng", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, new System.Random(1));
     }
 
     /// <summary>Until the room is cleared: each live enemy is put above the player, who fires; drops are walked over.</summary>
@@ -190,6 +199,7 @@ public class BattleTests : Battle
         EnterPastFirstStart();
         Datapool.me.SetGunHave(gun);
         Datapool.me.SelectGunId = gun;
+        SeedRandom();
         Do("click Startup.StartGame 1", "wait 1");
     }
 
