@@ -448,8 +448,8 @@ public class GUtil
             go.transform.parent = parent;
             go.transform.position = position;
             go.name = name;
-            // A new T is always added, so a prefab that already holds T ends up with two.
-            return go.AddComponent<T>();
+            // The prefab's own T is returned when present; otherwise a new T is added.
+            return GetSingletonComponent<T>(go);
         }
         Debug.Log("null");
         return null;
