@@ -191,8 +191,8 @@ public class GoodsDetail : MonoBehaviour
                 break;
 
             case 5:
-                // This hides EquipStar, and no method shown here turns it back on.
-                // ClearCommondPage only resets its fill.
+                // This hides EquipStar until the next call.
+                // ClearCommondPage turns it back on and resets its fill.
                 EquipStar.gameObject.SetActive(false);
                 EquipStar5.SetActive(true);
                 break;
@@ -262,6 +262,7 @@ public class GoodsDetail : MonoBehaviour
         PartDesc.gameObject.SetActive(false);
         LevelBg.SetActive(false);
         EquipStar.fillAmount = 0f;
+        EquipStar.gameObject.SetActive(true);
         EquipStar5.SetActive(false);
         Countbg.SetActive(false);
         Count.text = "";
