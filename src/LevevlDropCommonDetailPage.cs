@@ -97,7 +97,7 @@ public class LevevlDropCommonDetailPage : MonoBehaviour
 
         // The badge text sits in a child of LevelText_bg; the first Text found there gets the
         // level.
-        LevelText_bg.GetComponentInChildren<Text>().text = LevelId.ToString();
+        LevelText_bg.GetComponentInChildren<Text>(true).text = LevelId.ToString();
 
         LevelText_bg.SetActive(true);
         this.gameObject.SetActive(true);
