@@ -48,10 +48,11 @@ public class Mission : MonoBehaviour {
     public void Init() {
         CurrentMissionId = PlayerDataInfo.me.GetMissionID();
         mission = StaticDataHelper.me.GetMissionData(CurrentMissionId);
-        // No table row for this id (for example past the last mission) leaves a blank description,
-        // and isComplete and the button text keep their previous values.
+        // No table row for this id (for example past the last mission) leaves a blank description
+        // and clears isComplete; the button text keeps its previous value.
         if (mission == null) {
             MissionDesc.text = "";
+            isComplete = false;
             return;
         }
 
