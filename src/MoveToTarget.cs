@@ -38,6 +38,7 @@ public class MoveToTarget : MonoBehaviour
       // Once the time is up it stops and raises onComplete a single time.
       if (Time.time > BeginTime + MoveTime)
       {
+        transform.position = EndPos;
         Stop();
         if (onComplete != null)
           onComplete();
