@@ -513,6 +513,12 @@ public class Player : MonoBehaviour
         GameObject go = Singleton<ObjectPool>.me.InstancePrefab(WeaponName, this.transform.position);
         if (go)
         {
+            // The old weapon is destroyed, not pooled: its magazine subscribes to the weapon's
+            // shots only in Awake, so a pooled copy would not count shots when reused.
+            if (this.currentWeapon)
+            {
+                Destroy(this.currentWeapon.gameObject);
+            }
             this.currentWeapon = go.GetComponent<Weapon>();
             this.FirePerSecond = 1 / this.currentWeapon.FireInterval;
             this.currentWeapon.transform.localScale = this.transform.localScale;
