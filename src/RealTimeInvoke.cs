@@ -38,7 +38,9 @@ public class RealTimeInvoke : MonoBehaviour {
 		if (invokeList.Count > 0) {
 			for (int i = 0; i < invokeList.Count; i++) {
 				if (Time.realtimeSinceStartup > invokeList[i].time) {
-					invokeList[i].target.SendMessage(invokeList[i].name);
+					if (invokeList[i].target != null) {
+						invokeList[i].target.SendMessage(invokeList[i].name);
+					}
 					DeleteList.Add(invokeList[i]);
 				}
 			}
