@@ -48,9 +48,10 @@ public class ShakeAction : MonoBehaviour
     /// <param name="time">时间</param>
     public void Shake(float time)
     {
-        // A second call mid-shake takes the shaken position as the new rest point, and the earlier
+        // A second call mid-shake keeps the rest point from the first call, and the earlier
         // StopShake still fires at its own time.
-        pos = transform.position;
+        if (!IsShake)
+            pos = transform.position;
         IsShake = true;
         Invoke("StopShake", time);
     }
