@@ -104,11 +104,11 @@ public class SoundManager : MonoBehaviour {
 	}
 
 	/// <summary>
-	/// Only bgm1 follows volume changes, and it takes the full Volume.
+	/// Only the current music source follows volume changes, at 0.8 × Volume as in PlayBgm.
 	/// </summary>
 	public void OnVolumeChange() {
-		if (bgm1) {
-			this.bgm1.volume = Datapool.me.Volume;
+		if (bgm_current) {
+			this.bgm_current.volume = .8f * Datapool.me.Volume;
 		}
 	}
 

@@ -39,7 +39,7 @@ public class SettingTests : GameBoot
         Assert.Equal(0f, pick.volume);
 
         Do("click UI_Setting.SoundSetting", "click Startup.playSound 4");
-        Assert.Equal(1f, SoundManager.Me.bgm1.volume);
+        Assert.Equal(0.8f, SoundManager.Me.bgm1.volume);
         Assert.Equal(1f, pick.volume);
     }
 
