@@ -123,6 +123,7 @@ public class Spider : MonoBehaviour
             && currentBulletNumber > 0 && (Time.time >= lastFireTime + FireInterval))
         {
             lastFireTime = Time.time;
+            currentBulletNumber--;
             ReadyToFire();
         }
 
