@@ -80,6 +80,7 @@ public class UI_BattleMsgItem : MonoBehaviour {
     private void Reset()
     {
         canvasGroup.alpha = 1f;
+        Content.DOKill();
         self.anchoredPosition = new Vector2(0, 0);
         // Restores the off-screen start positions that MoveIn and MoveContent tween from.
         BgTransform.anchoredPosition = new Vector2(0, BgTransform.sizeDelta.y);

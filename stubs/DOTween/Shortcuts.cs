@@ -1,7 +1,8 @@
 // Stand-in for DOTween's shortcut extension methods: ShortcutExtensions (Transform, AudioSource),
 // ShortcutExtensions43 (SpriteRenderer) and ShortcutExtensions46 (the UI: Image, Text,
 // CanvasGroup, RectTransform). Each one tweens its target's current value (read when the tween starts)
-// to the end value; the target is the component, so destroying it stops the tween.
+// to the end value; the target is the component, so destroying it stops the tween, and DOKill on it
+// stops every tween it has.
 using System;
 using System.Text;
 using DG.Tweening.Core;
@@ -44,6 +45,8 @@ namespace DG.Tweening
         static Vector3 WithX(Vector3 v, float x) { v.x = x; return v; }
         static Vector3 WithY(Vector3 v, float y) { v.y = y; return v; }
         static Vector3 WithZ(Vector3 v, float z) { v.z = z; return v; }
+
+        public static int DOKill(this Component target, bool complete = false) => TweenManager.Kill(target, complete);
 
         // Transform: position
         public static Tweener DOMove(this Transform target, Vector3 endValue, float duration, bool snapping = false)

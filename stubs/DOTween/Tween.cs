@@ -210,6 +210,19 @@ namespace DG.Tweening
 
         internal static void Remove(Tween t) { tweens.Remove(t); }
 
+        /// <summary>Kills every live tween of the target (completing each first if asked) and counts them.</summary>
+        internal static int Kill(object target, bool complete)
+        {
+            int count = 0;
+            foreach (Tween t in tweens.ToArray())
+            {
+                if (t.killed || t.target != target) continue;
+                t.Kill(complete);
+                count++;
+            }
+            return count;
+        }
+
         static void Step()
         {
             foreach (Tween t in tweens.ToArray())
