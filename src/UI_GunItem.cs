@@ -48,6 +48,8 @@ public class UI_GunItem : MonoBehaviour
     /// </summary>
     public void ShowColorNone()
     {
+        if (Datapool.me.GetGunHave(id) == true)
+            return;
         for (int i = 0; i < NoneList.Length; i++)
         {
             if (gun.Color - 1 == i)
