@@ -389,8 +389,8 @@ public class UI_Shop : MonoBehaviour
 		if (_Count >= 5)
 		{
 			// OpenBoxCount is shared by both boxes. The 5-box is open while fewer than 1 box has
-			// been opened, and the 10-box while fewer than 2. The order in which boxes are opened
-			// therefore decides the result.
+			// been opened, and the 10-box once exactly 1 has been opened, so the 5-box must be
+			// opened first.
 			if (Datapool.me.OpenBoxCount < 1)
 			{
 				FiveAdBoxCanOpenEffect.SetActive(true);
@@ -405,12 +405,12 @@ public class UI_Shop : MonoBehaviour
 		}
 		if (_Count >= 10)
 		{
-			if (Datapool.me.OpenBoxCount < 2)
+			if (Datapool.me.OpenBoxCount == 1)
 			{
 				TenAdBoxCanOpenEffect.SetActive(true);
 				TenAdBoxMask.SetActive(false);
 			}
-			else
+			else if (Datapool.me.OpenBoxCount >= 2)
 			{
 				TenAdBoxCanOpenEffect.SetActive(false);
 				TenAdBoxMask.SetActive(true);
@@ -1146,11 +1146,9 @@ public class UI_Shop : MonoBehaviour
 
 
 		TDGAMission.OnCompleted("Puchase Item Euquipments Pack");
-		// The coin payout grows with the square of the current coin balance, with a floor of
-		// 30000. With 100 coins it is 100*100*30 = 300000. Past about 8460 coins, int
-		// multiplication overflows and the result can go negative, at which point the floor
-		// applies.
-		int _DiamondsNum = Datapool.me.Coin * Datapool.me.Coin * 30;
+		// The coin payout grows with the square of the current level, with a floor of
+		// 30000. At level 100 it is 100*100*30 = 300000.
+		int _DiamondsNum = level * level * 30;
 		if (_DiamondsNum < 30000)
 		{
 			_DiamondsNum = 30000;

@@ -57,6 +57,17 @@ public class ShopTests : GameBoot
     }
 
     [Fact]
+    public void SetMealBPaysDiamondsForEquipmentAndThirtyThousandCoins()
+    {
+        OpenShop(500, 1580);
+        Do("click UI_Shop.Btn_OpenSetMealBPage", "click UI_Shop.Btn_ComfirmBuySetMealBPage", "wait 1");
+
+        Assert.Equal(0, Datapool.me.Coin2);
+        Assert.Equal(30500, Datapool.me.Coin);
+        Assert.Single(Datapool.me.GetPackItemList(E_PackageType.glasses));
+    }
+
+    [Fact]
     public void ADiamondPackIsUnpaidUnlessTheStoreCompletesIt()
     {
         OpenShop(0, 0);
