@@ -42,6 +42,10 @@ public class WalkGuard : MonoBehaviour {
 
     public void ResumeMove()
     {
+        if (!IsCanMove)
+        {
+            GoMove();
+        }
         IsMoving = true;
     }
 
