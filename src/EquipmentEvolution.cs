@@ -115,6 +115,10 @@ public class EquipmentEvolution : MonoBehaviour
         }
         nextleveldata = StaticDataHelper.me.GetGunLevelData(id, gunLevel, nextLevel);//下一级别枪械数据           
 
+        CurrentStar.gameObject.SetActive(true);
+        CurrentStar5.SetActive(false);
+        NextStar.gameObject.SetActive(true);
+        NextStar5.SetActive(false);
         // The bar fills in quarters for stars 1–4, e.g. star 2 shows 0.5 now and 0.75 next. Star 5
         // swaps to a separate object, and other values leave the bars unchanged.
         switch (curLevel)
@@ -134,8 +138,7 @@ public class EquipmentEvolution : MonoBehaviour
                 break;
             case 4:
                 CurrentStar.fillAmount = 1f;
-                // The bars are only switched off here, never back on, so these objects stay in the
-                // same state when Init runs for another gun.
+                // The bars are switched back on above, so Init for another gun shows them again.
                 NextStar.gameObject.SetActive(false);
                 NextStar5.SetActive(true);
                 break;
