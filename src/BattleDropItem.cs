@@ -86,6 +86,7 @@ public class BattleDropItem: MonoBehaviour
 		ItemImg.SetNativeSize();
 		ItemImg.gameObject.SetActive(true);
 		Star5.SetActive(false);
+		Star.gameObject.SetActive(true);
 
 		// Quality 1 to 4 fills the star image in quarters, so quality 3 gives 0.75; quality 5
 		// swaps to the separate Star5 object, and other values leave the fill unchanged.
@@ -95,8 +96,6 @@ public class BattleDropItem: MonoBehaviour
 			case 2: Star.fillAmount = 0.5f; break;
 			case 3: Star.fillAmount = 0.75f; break;
 			case 4: Star.fillAmount = 1; break;
-			// Nothing here reactivates Star, so a cell reused after a quality 5 item keeps Star
-			// hidden.
 			case 5: Star.gameObject.SetActive(false); Star5.SetActive(true); break;
 			default: break;
 		}
@@ -109,6 +108,7 @@ public class BattleDropItem: MonoBehaviour
 		itemType = eType;
 		info = PackageItemData;
 		Star5.SetActive(false);
+		Star.gameObject.SetActive(true);
 		ItemImg.sprite = Resources.Load<Sprite>(info.store.CellIncoPath);
 		ItemImg.SetNativeSize();
        
