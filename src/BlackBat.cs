@@ -110,7 +110,10 @@ public class BlackBat : MonoBehaviour
     public void Return()
     {
         enemy.CloseAttack();
-        bee.Begin();
+        if (bee)
+        {
+            bee.Begin();
+        }
         anim.SetTrigger("return");
         Invoke("GO", 0.01f);
     }
