@@ -159,7 +159,7 @@ public class BattleDropItem: MonoBehaviour
 				UpLevelPartDesc = GUtil.GetLanguageString(328);
 				break;
 		}
-		PartCountText.GetComponentInChildren<Text>().text = PartCount.ToString();
+		PartCountText.GetComponentInChildren<Text>(true).text = PartCount.ToString();
 		PartCountText.gameObject.SetActive(true);
 		ItemImg.SetNativeSize();
 		ItemImg.gameObject.SetActive(true);

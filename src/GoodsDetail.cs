@@ -168,7 +168,7 @@ public class GoodsDetail : MonoBehaviour
         StonePage.SetActive(false);
         GoodsImg.sprite = Resources.Load<Sprite>(data.equipment.IconPath);
         GoodsName.text = GUtil.GetLanguageString(data.equipment.Name);
-        LevelBg.GetComponentInChildren<Text>().text = Level.ToString();
+        LevelBg.GetComponentInChildren<Text>(true).text = Level.ToString();
         LevelBg.SetActive(true);
         // Quality 1 to 4 fills the star bar in quarters, for example quality 3 gives 0.75, three
         // of four stars. Quality 5 swaps in a separate five-star object instead.

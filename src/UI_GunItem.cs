@@ -173,7 +173,7 @@ public class UI_GunItem : MonoBehaviour
 
         for (int i = 0; i < levelIcons.Length; i++) // 等级
         {
-            levelIcons[i].GetComponentInChildren<Text>().text = "" + level;
+            levelIcons[i].GetComponentInChildren<Text>(true).text = "" + level;
         }
         #endregion
         #region 武器升星
