@@ -16,12 +16,6 @@ public class HeadTip : MonoBehaviour {
 	void Awake()
     {
         anim = GetComponent<Animator>();
-        if (AutoDestory)
-        {
-            // Total lifetime is AnimTime+ExistTime+FadeTime plus a small margin, so the fade
-            // finishes before the pool takes it back.
-            Singleton<ObjectPool>.me.DestoryObject(gameObject, AnimTime + ExistTime + FadeTime + 0.02f);
-        }
         reander = GetComponent<SpriteRenderer>();
 
     }
@@ -32,6 +26,13 @@ public class HeadTip : MonoBehaviour {
 	
     public void Begin()
     {
+        if (AutoDestory)
+        {
+            // Scheduled at each use, as a tip taken from the pool again is not woken. Total lifetime
+            // is AnimTime+ExistTime+FadeTime plus a small margin, so the fade finishes before the
+            // pool takes it back.
+            Singleton<ObjectPool>.me.DestoryObject(gameObject, AnimTime + ExistTime + FadeTime + 0.02f);
+        }
         // Alpha is reset because pooled objects come back faded out from the last use.
         color = reander.color;
         color.a = 1;

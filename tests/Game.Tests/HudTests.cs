@@ -21,4 +21,19 @@ public class HudTests : Battle
         Assert.Equal(Player.me.Hp / 100f, (float)Get("image_hp.img.fillAmount"), 3);
         Assert.Equal(at, popup.position);
     }
+
+    [Fact]
+    public void AHeadTipTakenFromThePoolAgainGoesBackAfterItsTime()
+    {
+        EnterBattle(1);
+        Startup.me.HeadPop.Tip("headtip/headtip_powerup");
+        HeadTip tip = Object.FindObjectOfType<HeadTip>();
+        Do("wait 1.5");
+        Assert.False(tip.gameObject.activeSelf);
+
+        Startup.me.HeadPop.Tip("headtip/headtip_powerup");
+        Assert.Same(tip, Object.FindObjectOfType<HeadTip>());
+        Do("wait 1.5");
+        Assert.False(tip.gameObject.activeSelf);
+    }
 }
