@@ -91,8 +91,9 @@ public class BeeHome : MonoBehaviour
             tempBee.MoveTo(TargetList[currentNumber].position, tempBee.MoveTime);
             beeList.Add(tempBee);
             currentNumber++;
-            // currentNumber wraps at MaxNumber, so targets past index MaxNumber-1 are never used.
-            if (currentNumber == MaxNumber)
+            // currentNumber wraps at MaxNumber, or at the end of a shorter TargetList, so targets
+            // past index MaxNumber-1 are never used.
+            if (currentNumber == MaxNumber || currentNumber == TargetList.Count)
             {
                 currentNumber = 0;
             }

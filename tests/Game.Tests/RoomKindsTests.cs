@@ -77,6 +77,18 @@ public class RoomKindsTests : Battle
     }
 
     [Fact]
+    public void ABeeHomeWithFewerTargetsThanBeesSendsItsBeesToTheTargetsInTurn()
+    {
+        EnterBattle(17);
+        Player.me.Hp = Player.me.MaxHp = 100000;
+        BeeHome home = GUtil.InstancePrefab("enemy/beeHomeLeft", Player.me.transform.position).GetComponent<BeeHome>();
+        home.TargetList.RemoveAt(2);
+        Engine.Run(3.5f);
+
+        Assert.Equal(3, home.beeList.Count);
+    }
+
+    [Fact]
     public void AnExplosionSpidersBlastHurtsThePlayerWithTheSpidersBulletAttack()
     {
         EnterBattle(33);
